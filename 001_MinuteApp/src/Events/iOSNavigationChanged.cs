@@ -1,0 +1,11 @@
+using Prism.Events;
+
+namespace MinuteApp.Events
+{
+    /// <summary>
+    /// Raised with no payload when iOS navigation changes.
+    /// </summary>
+    public class iOSNavigationChanged : PubSubEvent
+    {
+    }
+}
