@@ -1,0 +1,37 @@
+// Stand-in for the Akavache package's BlobCache: the app's cache, kept on disk in its local folder.
+using System;
+using System.IO;
+
+namespace Akavache
+{
+    public static class BlobCache
+    {
+        private static readonly object _gate = new object();
+        private static DiskBlobCache _localMachine;
+
+        /// <summary>
+        /// Names the folder under the local application data folder that holds the cache.
+        /// </summary>
+        public static string ApplicationName { get; set; } = "MinuteApp";
+
+        /// <summary>
+        /// The cache in LocalApplicationData/ApplicationName/BlobCache. A new one is opened when that
+        /// folder has changed since the last call (another ApplicationName or data folder).
+        /// </summary>
+        public static IBlobCache LocalMachine
+        {
+            get
+            {
+                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), ApplicationName, "BlobCache");
+
+                lock (_gate)
+                {
+                    if (_localMachine == null || _localMachine.Folder != folder)
+                        _localMachine = new DiskBlobCache(folder);
+
+                    return _localMachine;
+                }
+            }
+        }
+    }
+}

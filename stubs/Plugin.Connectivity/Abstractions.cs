@@ -1,0 +1,18 @@
+// Stand-in for the Xam.Plugin.Connectivity package: the abstractions MinuteApp uses.
+using System;
+
+namespace Plugin.Connectivity.Abstractions
+{
+    public interface IConnectivity
+    {
+        bool IsConnected { get; }
+        event ConnectivityChangedEventHandler ConnectivityChanged;
+    }
+
+    public delegate void ConnectivityChangedEventHandler(object sender, ConnectivityChangedEventArgs e);
+
+    public class ConnectivityChangedEventArgs : EventArgs
+    {
+        public bool IsConnected { get; set; }
+    }
+}
