@@ -20,7 +20,7 @@ namespace MinuteApp.Controls
                     return;
 
                 SetValue(SourceHtmlProperty, value);
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(SourceHtml));
             }
 
             get => (string)GetValue(SourceHtmlProperty);

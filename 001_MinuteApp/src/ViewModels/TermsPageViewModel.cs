@@ -58,7 +58,7 @@ namespace MinuteApp.ViewModels
         {
             // The resource name must match the embedded file's default namespace and folder path
             // exactly, or no stream is returned.
-            Stream stream = typeof(Views.TermsPage).GetTypeInfo().Assembly.GetManifestResourceStream("MinuteApp.Resources.TermsAndConditions.txt");
+            Stream stream = typeof(MinuteApp.Views.TermsPage).GetTypeInfo().Assembly.GetManifestResourceStream("MinuteApp.Resources.TermsAndConditions.txt");
 
             // The text files are decoded as ISO-8859-1, so their bytes must use that encoding for
             // accented characters to show correctly.
@@ -70,7 +70,7 @@ namespace MinuteApp.ViewModels
 
         private async Task<string> ReadPrivacyPolicy()
         {
-            Stream stream = typeof(Views.TermsPage).GetTypeInfo().Assembly.GetManifestResourceStream("MinuteApp.Resources.PrivacyPolicy.txt");
+            Stream stream = typeof(MinuteApp.Views.TermsPage).GetTypeInfo().Assembly.GetManifestResourceStream("MinuteApp.Resources.PrivacyPolicy.txt");
 
             using (var reader = new StreamReader(stream, Encoding.GetEncoding("iso-8859-1")))
             {

@@ -4,7 +4,6 @@ using MinuteApp.Models;
 using MinuteApp.Services.Logger;
 using System;
 using System.Threading.Tasks;
-using MinuteApp.Services.Http;
 using Prism.Navigation;
 
 namespace MinuteApp.Services.Auth

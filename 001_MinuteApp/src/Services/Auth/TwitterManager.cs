@@ -1,6 +1,5 @@
 using MinuteApp.Models;
 using Xamarin.Auth;
-using Toasts.Forms.Plugin.Abstractions;
 using Prism.Ioc;
 using MinuteApp.Shared;
 using System;

@@ -4,10 +4,7 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using Akavache;
-using MinuteApp.Popups;
 using Prism.Navigation;
-using MinuteApp.Popups.Models;
-using MinuteApp.Helpers;
 
 namespace MinuteApp.Services.Caching
 {

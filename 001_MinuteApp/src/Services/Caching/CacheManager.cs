@@ -3,10 +3,7 @@ using MinuteApp.Models;
 using System;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
-using MinuteApp.Popups;
 using Prism.Navigation;
-using MinuteApp.Popups.Models;
-using MinuteApp.Helpers;
 
 namespace MinuteApp.Services.Caching
 {

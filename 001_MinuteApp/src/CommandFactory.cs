@@ -1,0 +1,31 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace MinuteApp
+{
+    /// <summary>
+    /// Commands that run an asynchronous handler on the thread that executes them.
+    /// </summary>
+    public static class CommandFactory
+    {
+        public static ICommand GetCommand(Func<Task> execute)
+        {
+            return new Command(async () => await execute());
+        }
+
+        public static ICommand GetCommand(Func<Task> execute, Func<bool> canExecute)
+        {
+            return new Command(async () => await execute(), canExecute);
+        }
+
+        /// <summary>
+        /// The command parameter is handed to the handler.
+        /// </summary>
+        public static ICommand GetCommand<T>(Func<T, Task> execute)
+        {
+            return new Command<T>(async parameter => await execute(parameter));
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System.Collections;
+using System.Collections.Specialized;
+using Xamarin.Forms;
+
+namespace MinuteApp.Controls
+{
+    /// <summary>
+    /// A ScrollView that stacks one view per item of ItemsSource, in its own orientation. Each view
+    /// comes from ItemTemplateSelector when set, else from ItemTemplate, and has the item as its
+    /// BindingContext.
+    /// </summary>
+    public class ScrollList : ScrollView
+    {
+        public static readonly BindableProperty ItemsSourceProperty =
+            BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(ScrollList), null,
+                propertyChanged: OnItemsSourceChanged);
+
+        public IEnumerable ItemsSource
+        {
+            get => (IEnumerable)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public static readonly BindableProperty ItemTemplateProperty =
+            BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(ScrollList), null,
+                propertyChanged: OnTemplateChanged);
+
+        public DataTemplate ItemTemplate
+        {
+            get => (DataTemplate)GetValue(ItemTemplateProperty);
+            set => SetValue(ItemTemplateProperty, value);
+        }
+
+        public static readonly BindableProperty ItemTemplateSelectorProperty =
+            BindableProperty.Create(nameof(ItemTemplateSelector), typeof(DataTemplateSelector), typeof(ScrollList), null,
+                propertyChanged: OnTemplateChanged);
+
+        public DataTemplateSelector ItemTemplateSelector
+        {
+            get => (DataTemplateSelector)GetValue(ItemTemplateSelectorProperty);
+            set => SetValue(ItemTemplateSelectorProperty, value);
+        }
+
+        /// <summary>
+        /// Watches the new collection, when it notifies changes, in place of the old one.
+        /// </summary>
+        private static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var list = (ScrollList)bindable;
+            if (oldValue is INotifyCollectionChanged oldCollection)
+                oldCollection.CollectionChanged -= list.HandleCollectionChanged;
+            if (newValue is INotifyCollectionChanged newCollection)
+                newCollection.CollectionChanged += list.HandleCollectionChanged;
+
+            list.Render();
+        }
+
+        private static void OnTemplateChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((ScrollList)bindable).Render();
+        }
+
+        /// <summary>
+        /// Any change, including add, remove or reset, rebuilds the whole list.
+        /// </summary>
+        private void HandleCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            Render();
+        }
+
+        /// <summary>
+        /// Rebuilds every item view. Nothing is shown while the source or both templates are null.
+        /// </summary>
+        private void Render()
+        {
+            var layout = new StackLayout
+            {
+                Orientation = Orientation == ScrollOrientation.Horizontal ? StackOrientation.Horizontal : StackOrientation.Vertical
+            };
+
+            if (ItemsSource != null && (ItemTemplateSelector != null || ItemTemplate != null))
+            {
+                foreach (var item in ItemsSource)
+                {
+                    var template = ItemTemplateSelector?.SelectTemplate(item, this) ?? ItemTemplate;
+                    var view = (View)template.CreateContent();
+                    view.BindingContext = item;
+                    layout.Children.Add(view);
+                }
+            }
+
+            Content = layout;
+        }
+    }
+}

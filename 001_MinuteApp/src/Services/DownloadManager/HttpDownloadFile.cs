@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using MinuteApp.Core;
+using MinuteApp.Models;
+
+namespace MinuteApp.Services.DownloadManager
+{
+    /// <summary>
+    /// A download made by DownloadManager, with the movie and the repository whose library entry it
+    /// keeps current.
+    /// </summary>
+    public class HttpDownloadFile : IDownloadFile
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private DownloadFileStatus _status;
+        private string _localPath;
+        private string _localFilmStillPath;
+
+        public HttpDownloadFile(string url, Movie movie, Repository repository)
+        {
+            Url = url;
+            Movie = movie;
+            Repository = repository;
+            Headers = new Dictionary<string, string>();
+        }
+
+        public string Url { get; }
+
+        public IDictionary<string, string> Headers { get; }
+
+        public Movie Movie { get; }
+
+        public Repository Repository { get; }
+
+        public DownloadFileStatus Status
+        {
+            get => _status;
+            set
+            {
+                if (_status == value) return;
+                _status = value;
+                OnPropertyChanged(nameof(Status));
+            }
+        }
+
+        public string StatusDetails { get; set; }
+
+        public float TotalBytesExpected { get; set; }
+
+        public float TotalBytesWritten { get; set; }
+
+        /// <summary>
+        /// Null until the expected size is known.
+        /// </summary>
+        public int? Percentage => TotalBytesExpected > 0 ? (int?)(TotalBytesWritten * 100 / TotalBytesExpected) : null;
+
+        public string LocalPath
+        {
+            get => _localPath;
+            set
+            {
+                if (string.Equals(_localPath, value, StringComparison.Ordinal)) return;
+                _localPath = value;
+                OnPropertyChanged(nameof(LocalPath));
+            }
+        }
+
+        public string LocalFilmStillPath
+        {
+            get => _localFilmStillPath;
+            set
+            {
+                if (string.Equals(_localFilmStillPath, value, StringComparison.Ordinal)) return;
+                _localFilmStillPath = value;
+                OnPropertyChanged(nameof(LocalFilmStillPath));
+            }
+        }
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
