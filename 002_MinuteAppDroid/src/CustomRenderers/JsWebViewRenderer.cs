@@ -38,7 +38,7 @@ namespace MinuteApp.Droid.CustomRenderers
             }
         }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
         {
             base.OnElementChanged(e);
             if (Control != null)
