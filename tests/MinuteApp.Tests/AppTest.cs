@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using AndroidStandIn;
+using Microsoft.AspNetCore.Builder;
+using Plugin.Connectivity;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MinuteApp.Tests
+{
+    /// <summary>
+    /// Each test starts the Android head through its MainActivity on the device stand-in, in a fresh
+    /// local folder, against one in-process API stand-in on a free loopback port.
+    /// </summary>
+    public abstract class AppTest : IDisposable
+    {
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "minuteapp-tests-" + Environment.ProcessId);
+        private static readonly WebApplication Api = StartApi();
+        private static int _runs;
+
+        protected DeviceScreen Screen { get; private set; }
+
+        protected AppTest()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateDirectory(Path.Combine(Root, (++_runs).ToString())).FullName);
+            Start();
+        }
+
+        protected static string ApiAddress => Api.Urls is { Count: > 0 } ? System.Linq.Enumerable.First(Api.Urls) : null;
+
+        /// <summary>Starts the app as the launcher does; the local folder stays, as after a restart.</summary>
+        protected string Start()
+        {
+            ((Connectivity)CrossConnectivity.Current).SetConnected(true);
+            Screen = DeviceScreen.Start(typeof(MinuteApp.Droid.MainActivity));
+            return Screen.Render();
+        }
+
+        protected string Restart()
+        {
+            Screen.Stop();
+            return Start();
+        }
+
+        protected string Run(params string[] commands)
+        {
+            var text = string.Empty;
+            foreach (var command in commands)
+                text = Screen.Run(command);
+            return text;
+        }
+
+        public void Dispose() => Screen.Stop();
+
+        private static WebApplication StartApi()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var address = $"http://127.0.0.1:{port}";
+            var api = MinuteApi.Server.Build(new[] { "--urls", address });
+            api.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("MINUTE_API_URL", address + "/api/");
+            Environment.SetEnvironmentVariable("MINUTE_IDENTITY_URL", address + "/identity");
+            return api;
+        }
+    }
+}
