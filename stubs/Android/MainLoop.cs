@@ -2,8 +2,7 @@
 // SynchronizationContext so that the app's awaits come back to it.
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
-using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 
@@ -160,11 +159,12 @@ namespace AndroidStandIn
     }
 
     /// <summary>
-    /// Counts the HTTP requests in flight, from the events of HttpClient's diagnostic listener.
+    /// Counts the HTTP requests in flight, from HttpClient's own events: RequestStart is raised on the
+    /// caller's thread before its first await (the Start of HttpHandlerDiagnosticListener may come later,
+    /// from another thread), RequestStop once the response has been read or the request has failed.
     /// </summary>
-    internal sealed class HttpRequests : IObserver<DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+    internal sealed class HttpRequests : EventListener
     {
-        private const string ActivityName = "System.Net.Http.HttpRequestOut";
         private static int _inFlight;
         private static long _lastEnded;
 
@@ -176,46 +176,30 @@ namespace AndroidStandIn
         public static void Listen()
         {
             if (Interlocked.Exchange(ref _listening, 1) == 0)
-                DiagnosticListener.AllListeners.Subscribe(new HttpRequests());
+                new HttpRequests();
         }
 
         public static int InFlight => Volatile.Read(ref _inFlight);
 
         public static long LastEnded => Interlocked.Read(ref _lastEnded);
 
-        void IObserver<DiagnosticListener>.OnNext(DiagnosticListener listener)
+        protected override void OnEventSourceCreated(EventSource source)
         {
-            if (listener.Name == "HttpHandlerDiagnosticListener")
-                listener.Subscribe(this, name => name.StartsWith(ActivityName, StringComparison.Ordinal));
+            if (source.Name == "System.Net.Http")
+                EnableEvents(source, EventLevel.Informational);
         }
 
-        void IObserver<KeyValuePair<string, object>>.OnNext(KeyValuePair<string, object> value)
+        protected override void OnEventWritten(EventWrittenEventArgs e)
         {
-            if (value.Key == ActivityName + ".Start")
+            if (e.EventName == "RequestStart")
             {
                 Interlocked.Increment(ref _inFlight);
             }
-            else if (value.Key == ActivityName + ".Stop")
+            else if (e.EventName == "RequestStop")
             {
                 Interlocked.Exchange(ref _lastEnded, Environment.TickCount64);
                 Interlocked.Decrement(ref _inFlight);
             }
-        }
-
-        void IObserver<DiagnosticListener>.OnCompleted()
-        {
-        }
-
-        void IObserver<DiagnosticListener>.OnError(Exception error)
-        {
-        }
-
-        void IObserver<KeyValuePair<string, object>>.OnCompleted()
-        {
-        }
-
-        void IObserver<KeyValuePair<string, object>>.OnError(Exception error)
-        {
         }
     }
 }

@@ -24,12 +24,12 @@ namespace IdentityModel.Client
 
             try
             {
-                using (var response = await Http.Client.GetAsync(url).ConfigureAwait(false))
+                using (var response = await Http.Client.GetAsync(url))
                 {
                     if (!response.IsSuccessStatusCode)
                         return new DiscoveryResponse($"Error connecting to {url}: {(int)response.StatusCode} {response.ReasonPhrase}", null);
 
-                    var document = JObject.Parse(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+                    var document = JObject.Parse(await response.Content.ReadAsStringAsync());
                     return new DiscoveryResponse(null, (string)document["token_endpoint"]);
                 }
             }

@@ -48,9 +48,9 @@ namespace IdentityModel.Client
 
             try
             {
-                using (var response = await Http.Client.PostAsync(_address, new FormUrlEncodedContent(fields)).ConfigureAwait(false))
+                using (var response = await Http.Client.PostAsync(_address, new FormUrlEncodedContent(fields)))
                 {
-                    var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    var text = await response.Content.ReadAsStringAsync();
 
                     JObject json = null;
                     try
