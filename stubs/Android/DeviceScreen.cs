@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using Acr.UserDialogs;
 using Android.App;
 using Plugin.Connectivity;
@@ -65,10 +66,11 @@ namespace AndroidStandIn
             var verb = words.Length > 0 ? words[0] : string.Empty;
             var argument = words.Length > 1 ? words[1].Trim() : string.Empty;
 
-            // While an alert is open it takes every touch: only its answer gets through.
+            // While an alert is open it takes every touch: only its answer gets through. The page in a web
+            // view is no touch: its script runs on behind the alert.
             _mainLoop.Invoke(() =>
             {
-                if (_alerts.Count == 0 || verb == "ok" || verb == "cancel")
+                if (_alerts.Count == 0 || verb == "ok" || verb == "cancel" || verb == "js")
                     Execute(verb, argument);
             });
 
@@ -435,6 +437,9 @@ namespace AndroidStandIn
             var control = renderer.Control;
             _webViews.Add(control);
             lines.Add(new Line(control?.Data == null ? "web: (blank)" : $"web: page of {control.Data.Length} characters", false));
+            // A page's media sources are what its player shows.
+            foreach (Match source in Regex.Matches(control?.Data ?? string.Empty, "<source[^>]*\\ssrc=\"([^\"]*)\"[^>]*\\stype=\"([^\"]*)\""))
+                lines.Add(new Line($"web: video {source.Groups[1].Value} ({source.Groups[2].Value})", false));
         }
 
         /// <summary>
