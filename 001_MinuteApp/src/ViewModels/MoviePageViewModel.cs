@@ -194,7 +194,9 @@ namespace MinuteApp.ViewModels
                     await _repository.RemoveLibraryMovies(_cachedMovieModel);
                     if (Settings.Current.PushNotification)
                     {
-                        Task.Run(() => _toastNotificator.Notify(LocalNotificationHelper.GetMovieDeleted(_cachedMovieModel.Name)));
+                        // Made here: _cachedMovieModel is cleared below, maybe before the task runs.
+                        var deleted = LocalNotificationHelper.GetMovieDeleted(_cachedMovieModel.Name);
+                        Task.Run(() => _toastNotificator.Notify(deleted));
                     }
                     
                     // Resets both the page state and the episode on each model so the page shows
