@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace MinuteApp.Tests
+{
+    /// <summary>
+    /// The Discover tab: its groups, search and genre filter, as the home page shows it.
+    /// </summary>
+    public class DiscoverTests : AppTest
+    {
+        private const string Featured = "Hand-picked by our editors from this season's short film festivals: small stories, big ideas, and every one worth the minutes.";
+
+        [Fact]
+        public void DiscoverListsTheGroupsWithTheFeaturedDescriptionSecondAndAFilmOpens()
+        {
+            Run("tap Skip");
+
+            var lines = Lines(Run("tap discover"));
+
+            var titles = new[] { "Festival Picks", "Coffee Break Cinema", "Debut Documentaries", "Late Night" };
+            Assert.Equal(titles, lines.Where(l => titles.Contains(l)));
+            var group = Array.IndexOf(lines, "Festival Picks");
+            Assert.Contains("tap: image:", lines[group + 1]);
+            Assert.Equal(Featured, lines[group + 2]);
+            Assert.Single(lines, Featured);
+
+            // The third film of a group is always a poster tile, which opens the film's page.
+            var movie = Run("tap poster-5.png");
+            Assert.Contains("== MoviePage", movie);
+            Assert.Contains("Small Hours (2017)", movie);
+        }
+
+        [Fact]
+        public void SearchAndGenreListTheirFilmsAndClearBringsTheGroupsBack()
+        {
+            Run("tap Skip", "tap discover");
+
+            var search = Run("type search boat");
+            Assert.Contains("Results for boat", search);
+            Assert.Contains("Paper Boats", search);
+            Assert.DoesNotContain("Festival Picks", search);
+
+            var cleared = Run("tap clear search");
+            Assert.Contains("(search films)", cleared);
+            Assert.Contains("Festival Picks", cleared);
+            Assert.Contains(Featured, cleared);
+            Assert.DoesNotContain("Results for boat", cleared);
+
+            var comedy = Run("tap all genres", "tap Comedy");
+            Assert.Contains("The Last Bus", comedy);
+            Assert.Contains("Second Floor", comedy);
+            Assert.Contains("Harbour Lights", comedy);
+            Assert.DoesNotContain("Paper Boats", comedy);
+            Assert.DoesNotContain("Festival Picks", comedy);
+
+            var groups = Run("tap clear filter");
+            Assert.Contains("all genres", groups);
+            Assert.Contains("Festival Picks", groups);
+            Assert.DoesNotContain("Harbour Lights", groups);
+
+            var movie = Run("type search boat", "tap poster-1.png");
+            Assert.Contains("== MoviePage", movie);
+            Assert.Contains("Paper Boats (2016)", movie);
+        }
+
+        [Fact]
+        public void SearchOfFewerThanThreeCharactersToastsAndKeepsTheGroups()
+        {
+            Run("tap Skip", "tap discover");
+
+            var text = Run("type search ab");
+
+            Assert.Contains("[toast] The search filter should be at least 3 characters", text);
+            Assert.Contains("Festival Picks", text);
+            Assert.DoesNotContain("Results for", text);
+            Assert.DoesNotContain("clear search", text);
+        }
+
+        private static string[] Lines(string text) => text.Split('\n').Select(l => l.TrimEnd('\r').Trim()).ToArray();
+    }
+}
