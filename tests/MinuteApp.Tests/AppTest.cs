@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using AndroidStandIn;
@@ -29,7 +30,7 @@ namespace MinuteApp.Tests
             Start();
         }
 
-        protected static string ApiAddress => Api.Urls is { Count: > 0 } ? System.Linq.Enumerable.First(Api.Urls) : null;
+        protected static string ApiAddress => Api.Urls.First();
 
         /// <summary>Starts the app as the launcher does; the local folder stays, as after a restart.</summary>
         protected string Start()
@@ -53,15 +54,23 @@ namespace MinuteApp.Tests
             return text;
         }
 
-        public void Dispose() => Screen.Stop();
+        protected static string[] Lines(string text) => text.Split('\n').Select(l => l.TrimEnd('\r').Trim()).ToArray();
 
-        private static WebApplication StartApi()
+        /// <summary>An address on this machine where nothing listens.</summary>
+        protected static string ClosedAddress()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var address = $"http://127.0.0.1:{port}";
+            return $"http://127.0.0.1:{port}";
+        }
+
+        public void Dispose() => Screen.Stop();
+
+        private static WebApplication StartApi()
+        {
+            var address = ClosedAddress();
             var api = MinuteApi.Server.Build(new[] { "--urls", address });
             api.StartAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("MINUTE_API_URL", address + "/api/");

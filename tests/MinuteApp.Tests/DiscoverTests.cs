@@ -65,6 +65,25 @@ namespace MinuteApp.Tests
         }
 
         [Fact]
+        public void DiscoverStaysUpWithNoGroupsWhenTheApiCannotBeReached()
+        {
+            var api = Environment.GetEnvironmentVariable("MINUTE_API_URL");
+            Environment.SetEnvironmentVariable("MINUTE_API_URL", ClosedAddress() + "/api/");
+            try
+            {
+                Assert.Contains("== HomePage", Run("tap Skip"));
+                var discover = Run("tap discover");
+
+                Assert.Contains("carousel: item 3 of 3", discover);
+                Assert.DoesNotContain("Festival Picks", discover);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MINUTE_API_URL", api);
+            }
+        }
+
+        [Fact]
         public void SearchOfFewerThanThreeCharactersToastsAndKeepsTheGroups()
         {
             Run("tap Skip", "tap discover");
@@ -76,7 +95,5 @@ namespace MinuteApp.Tests
             Assert.DoesNotContain("Results for", text);
             Assert.DoesNotContain("clear search", text);
         }
-
-        private static string[] Lines(string text) => text.Split('\n').Select(l => l.TrimEnd('\r').Trim()).ToArray();
     }
 }

@@ -29,6 +29,24 @@ namespace MinuteApp.Tests
         }
 
         [Fact]
+        public void TodayPagesThroughTheFilmsUnderTheRuntimeInBatchesThenShowsTheFeaturedFilm()
+        {
+            Run("tap Skip");
+            Assert.Contains("poster-1.png", Run("tap 20 mins"));
+
+            // Pages 2 and 3 come from the first batch of 9, pages 4 and 5 from the batch at offset 9.
+            var pages = Enumerable.Range(0, 4).Select(_ => Run("tap Show me more shorts")).ToList();
+            Assert.Contains("poster-4.png", pages[0]);
+            Assert.Contains("poster-7.png", pages[1]);
+            Assert.Contains("poster-10.png", pages[2]);
+            Assert.Contains("poster-13.png", pages[3]);
+
+            var end = Run("tap Show me more shorts");
+            Assert.DoesNotContain("Show me more shorts", end);
+            Assert.Contains("I've got...", end);
+        }
+
+        [Fact]
         public void GoingOfflineForcesMeAndDiscoverCannotBeTappedUntilOnline()
         {
             Run("tap Skip", "tap discover");
@@ -96,7 +114,5 @@ namespace MinuteApp.Tests
             Assert.Contains("== MoviePage", text);
             Assert.DoesNotContain("== AuthorPage", text);
         }
-
-        private static string[] Lines(string text) => text.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using MinuteApp.Core;
 using MinuteApp.Models;
 using MinuteApp.Shared;
@@ -89,12 +87,8 @@ namespace MinuteApp.Tests
         [Fact]
         public void ARefusedTokenRequestLeavesEachWayInOnTheLoginPage()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             var authority = Environment.GetEnvironmentVariable("MINUTE_IDENTITY_URL");
-            Environment.SetEnvironmentVariable("MINUTE_IDENTITY_URL", $"http://127.0.0.1:{closedPort}/identity");
+            Environment.SetEnvironmentVariable("MINUTE_IDENTITY_URL", ClosedAddress() + "/identity");
             try
             {
                 Restart();
