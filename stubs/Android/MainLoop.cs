@@ -108,15 +108,16 @@ namespace AndroidStandIn
         }
 
         /// <summary>
-        /// Waits until nothing has run on the main thread for the given time and no HTTP request is in flight.
+        /// Waits until nothing has run on the main thread for 200 ms, no HTTP request is in flight and no
+        /// background work (Task.Run) waits for a thread.
         /// </summary>
-        public void WaitUntilSettled(int quietMilliseconds = 200)
+        public void WaitUntilSettled()
         {
             while (true)
             {
                 var lastActivity = Math.Max(Interlocked.Read(ref _lastWorkEnded), HttpRequests.LastEnded);
-                if (Volatile.Read(ref _pending) == 0 && HttpRequests.InFlight == 0
-                    && Environment.TickCount64 - lastActivity >= quietMilliseconds)
+                if (Volatile.Read(ref _pending) == 0 && HttpRequests.InFlight == 0 && ThreadPool.PendingWorkItemCount == 0
+                    && Environment.TickCount64 - lastActivity >= 200)
                     return;
                 Thread.Sleep(20);
             }
