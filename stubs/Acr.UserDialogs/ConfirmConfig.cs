@@ -4,8 +4,8 @@ namespace Acr.UserDialogs
     public class ConfirmConfig
     {
         public string Message { get; set; }
-        public string OkText { get; set; } = "Ok";
-        public string CancelText { get; set; } = "Cancel";
+        public string OkText { get; set; }
+        public string CancelText { get; set; }
 
         public ConfirmConfig SetMessage(string message)
         {

@@ -10,19 +10,14 @@ namespace Akavache
         private static DiskBlobCache _localMachine;
 
         /// <summary>
-        /// Names the folder under the local application data folder that holds the cache.
-        /// </summary>
-        public static string ApplicationName { get; set; } = "MinuteApp";
-
-        /// <summary>
-        /// The cache in LocalApplicationData/ApplicationName/BlobCache. A new one is opened when that
-        /// folder has changed since the last call (another ApplicationName or data folder).
+        /// The cache in LocalApplicationData/MinuteApp/BlobCache. A new one is opened when that folder
+        /// has changed since the last call (another data folder).
         /// </summary>
         public static IBlobCache LocalMachine
         {
             get
             {
-                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), ApplicationName, "BlobCache");
+                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "MinuteApp", "BlobCache");
 
                 lock (_gate)
                 {

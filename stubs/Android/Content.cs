@@ -15,11 +15,14 @@ namespace Android.OS
 
 namespace Android.Util
 {
+    /// <summary>
+    /// A 1080 x 1920 phone at 420 dpi (2.625 pixels per dp), that is 411 x 731 dp.
+    /// </summary>
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; }
-        public int HeightPixels { get; set; }
-        public float Density { get; set; }
+        public int WidthPixels => 1080;
+        public int HeightPixels => 1920;
+        public float Density => 2.625f;
     }
 }
 
@@ -27,15 +30,7 @@ namespace Android.Content.Res
 {
     public class Resources : Java.Lang.Object
     {
-        /// <summary>
-        /// A 1080 x 1920 phone at 420 dpi (2.625 pixels per dp), that is 411 x 731 dp.
-        /// </summary>
-        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics
-        {
-            WidthPixels = 1080,
-            HeightPixels = 1920,
-            Density = 2.625f
-        };
+        public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
     }
 }
 

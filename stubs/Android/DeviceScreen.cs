@@ -361,18 +361,13 @@ namespace AndroidStandIn
                     lines.Add(new Line($"[{clickable.Number}] button: {button.Text}{(button.IsEnabled ? "" : " (disabled)")}", true));
                     break;
                 case Entry entry:
-                    RenderInput(entry, "entry", value =>
+                    var input = AddTarget(TargetKind.Type, value =>
                     {
-                        entry.Text = value;
+                        entry.Text = (string)value;
                         entry.SendCompleted();
-                    }, lines);
-                    break;
-                case Editor editor:
-                    RenderInput(editor, "editor", value =>
-                    {
-                        editor.Text = value;
-                        editor.SendCompleted();
-                    }, lines);
+                    });
+                    input.Caption = $"{entry.Placeholder} {entry.Text}".Trim();
+                    lines.Add(new Line($"[{input.Number}] entry: {(string.IsNullOrEmpty(entry.Text) ? $"({entry.Placeholder})" : entry.Text)}", true));
                     break;
                 case Switch toggle:
                     var switchTarget = AddTarget(TargetKind.Toggle, _ => toggle.IsToggled = !toggle.IsToggled);
@@ -394,10 +389,6 @@ namespace AndroidStandIn
                 case CarouselView carousel:
                     RenderCarousel(carousel, lines);
                     break;
-                case ItemsView itemsView:
-                    foreach (var item in Items(itemsView))
-                        Render(ItemView(itemsView, item), lines);
-                    break;
                 default:
                     RenderChildren(element, lines);
                     break;
@@ -408,16 +399,6 @@ namespace AndroidStandIn
         {
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Render(child, lines);
-        }
-
-        private void RenderInput(InputView input, string kind, Action<string> type, List<Line> lines)
-        {
-            var target = AddTarget(TargetKind.Type, value => type((string)value));
-            target.Caption = $"{input.Placeholder} {input.Text}".Trim();
-            var shown = input.Text;
-            if (input is Entry entry && entry.IsPassword && shown != null)
-                shown = new string('*', shown.Length);
-            lines.Add(new Line($"[{target.Number}] {kind}: {(string.IsNullOrEmpty(shown) ? $"({input.Placeholder})" : shown)}", true));
         }
 
         /// <summary>

@@ -58,23 +58,11 @@ namespace AndroidStandIn
         }
 
         /// <summary>
-        /// The sizes in dp of Android's text appearances.
+        /// The XAML names only Large: 22 dp, as Android's large text appearance; 14 dp otherwise.
         /// </summary>
         public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
         {
-            switch (size)
-            {
-                case NamedSize.Micro: return 10;
-                case NamedSize.Small: return 14;
-                case NamedSize.Medium: return 18;
-                case NamedSize.Large: return 22;
-                case NamedSize.Body: return 16;
-                case NamedSize.Header: return 96;
-                case NamedSize.Title: return 24;
-                case NamedSize.Subtitle: return 16;
-                case NamedSize.Caption: return 12;
-                default: return 14;
-            }
+            return size == NamedSize.Large ? 22 : 14;
         }
 
         public Color GetNamedColor(string name)

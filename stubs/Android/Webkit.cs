@@ -14,9 +14,11 @@ namespace Android.Webkit
     {
     }
 
+    /// <summary>
+    /// The renderer passes no callback, so nothing here calls one.
+    /// </summary>
     public interface IValueCallback
     {
-        void OnReceiveValue(Java.Lang.Object value);
     }
 
     public class WebSettings : Java.Lang.Object

@@ -7,7 +7,7 @@ namespace Microsoft.AppCenter.Analytics
 {
     public static class Analytics
     {
-        public static void TrackEvent(string name, IDictionary<string, string> properties = null)
+        public static void TrackEvent(string name, IDictionary<string, string> properties)
         {
             Console.Error.WriteLine("[analytics] " + name + PropertyText.Format(properties));
         }

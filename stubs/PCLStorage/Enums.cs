@@ -21,7 +21,6 @@ namespace PCLStorage
     public enum ExistenceCheckResult
     {
         NotFound,
-        FileExists,
-        FolderExists
+        FileExists
     }
 }

@@ -30,15 +30,9 @@ namespace PCLStorage
 
         public Task<ExistenceCheckResult> CheckExistsAsync(string name)
         {
-            var path = System.IO.Path.Combine(Path, name);
-
-            if (File.Exists(path))
-                return Task.FromResult(ExistenceCheckResult.FileExists);
-
-            if (Directory.Exists(path))
-                return Task.FromResult(ExistenceCheckResult.FolderExists);
-
-            return Task.FromResult(ExistenceCheckResult.NotFound);
+            return Task.FromResult(File.Exists(System.IO.Path.Combine(Path, name))
+                ? ExistenceCheckResult.FileExists
+                : ExistenceCheckResult.NotFound);
         }
     }
 }

@@ -11,8 +11,10 @@ namespace Plugin.Connectivity.Abstractions
 
     public delegate void ConnectivityChangedEventHandler(object sender, ConnectivityChangedEventArgs e);
 
+    /// <summary>
+    /// The app reads IsConnected from CrossConnectivity.Current, not from these arguments.
+    /// </summary>
     public class ConnectivityChangedEventArgs : EventArgs
     {
-        public bool IsConnected { get; set; }
     }
 }

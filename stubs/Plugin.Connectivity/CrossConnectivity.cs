@@ -22,7 +22,7 @@ namespace Plugin.Connectivity
             if (IsConnected == isConnected)
                 return;
             IsConnected = isConnected;
-            ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs { IsConnected = isConnected });
+            ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs());
         }
     }
 }

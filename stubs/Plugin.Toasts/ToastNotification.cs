@@ -6,7 +6,7 @@ namespace Plugin.Toasts
 {
     public interface IToastNotificator
     {
-        Task<INotificationResult> Notify(INotificationOptions options);
+        Task Notify(INotificationOptions options);
     }
 
     public interface INotificationOptions
@@ -21,14 +21,6 @@ namespace Plugin.Toasts
         public string Description { get; set; }
     }
 
-    public interface INotificationResult
-    {
-    }
-
-    public class NotificationResult : INotificationResult
-    {
-    }
-
     public class ToastNotification : IToastNotificator
     {
         /// <summary>
@@ -36,10 +28,13 @@ namespace Plugin.Toasts
         /// </summary>
         public static event Action<INotificationOptions> Notified;
 
-        public Task<INotificationResult> Notify(INotificationOptions options)
+        /// <summary>
+        /// The app reads nothing back from a notification.
+        /// </summary>
+        public Task Notify(INotificationOptions options)
         {
             Notified?.Invoke(options);
-            return Task.FromResult<INotificationResult>(new NotificationResult());
+            return Task.CompletedTask;
         }
     }
 }

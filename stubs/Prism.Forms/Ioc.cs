@@ -8,8 +8,6 @@ namespace Prism.Ioc
     public interface IContainerProvider
     {
         T Resolve<T>();
-
-        object Resolve(Type type);
     }
 
     public interface IContainerRegistry
@@ -21,14 +19,15 @@ namespace Prism.Ioc
         IContainerRegistry RegisterInstance<T>(T instance);
 
         /// <summary>
-        /// Registers a page under a navigation name (the type's name when none is given), without a view model.
+        /// Registers a page under a navigation name, without a view model.
         /// </summary>
-        IContainerRegistry RegisterForNavigation<TView>(string name = null);
+        IContainerRegistry RegisterForNavigation<TView>(string name);
 
         /// <summary>
-        /// Registers a page and the view model that becomes its BindingContext when it is navigated to.
+        /// Registers a page under its type's name, and the view model that becomes its BindingContext when it
+        /// is navigated to.
         /// </summary>
-        IContainerRegistry RegisterForNavigation<TView, TViewModel>(string name = null);
+        IContainerRegistry RegisterForNavigation<TView, TViewModel>();
     }
 
     /// <summary>
@@ -64,15 +63,15 @@ namespace Prism.Ioc
             return this;
         }
 
-        public IContainerRegistry RegisterForNavigation<TView>(string name = null)
+        public IContainerRegistry RegisterForNavigation<TView>(string name)
         {
-            Pages[name ?? typeof(TView).Name] = (typeof(TView), null);
+            Pages[name] = (typeof(TView), null);
             return this;
         }
 
-        public IContainerRegistry RegisterForNavigation<TView, TViewModel>(string name = null)
+        public IContainerRegistry RegisterForNavigation<TView, TViewModel>()
         {
-            Pages[name ?? typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
+            Pages[typeof(TView).Name] = (typeof(TView), typeof(TViewModel));
             return this;
         }
     }

@@ -1,19 +1,11 @@
-// Stand-in for Prism.Forms (logging): only the Category and Priority enums MinuteApp's own ILogger takes.
+// Stand-in for Prism.Forms (logging): only the Category and Priority enums MinuteApp's own ILogger takes; the app names none of their values.
 namespace Prism.Logging
 {
     public enum Category
     {
-        Debug,
-        Exception,
-        Info,
-        Warn
     }
 
     public enum Priority
     {
-        None,
-        High,
-        Medium,
-        Low
     }
 }

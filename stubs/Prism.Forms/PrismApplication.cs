@@ -1,5 +1,4 @@
 // Stand-in for Prism.Forms (application and aware interfaces): only the members MinuteApp calls.
-using System;
 using Prism.Events;
 using Prism.Ioc;
 using Prism.Navigation;
@@ -42,21 +41,21 @@ namespace Prism
         void RegisterTypes(IContainerRegistry containerRegistry);
     }
 
+    /// <summary>
+    /// View models implement it, but nothing here reads or sets IsActive.
+    /// </summary>
     public interface IActiveAware
     {
-        bool IsActive { get; set; }
-
-        event EventHandler IsActiveChanged;
     }
 }
 
 namespace Prism.AppModel
 {
+    /// <summary>
+    /// View models implement it, but nothing here calls OnResume or OnSleep.
+    /// </summary>
     public interface IApplicationLifecycleAware
     {
-        void OnResume();
-
-        void OnSleep();
     }
 
     /// <summary>

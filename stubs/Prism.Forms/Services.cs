@@ -8,8 +8,6 @@ namespace Prism.Services
     public interface IPageDialogService
     {
         Task DisplayAlertAsync(string title, string message, string cancelButton);
-
-        Task<bool> DisplayAlertAsync(string title, string message, string acceptButton, string cancelButton);
     }
 
     /// <summary>
@@ -26,9 +24,6 @@ namespace Prism.Services
 
         public Task DisplayAlertAsync(string title, string message, string cancelButton) =>
             PageNavigationService.GetCurrentPage(_application).DisplayAlert(title, message, cancelButton);
-
-        public Task<bool> DisplayAlertAsync(string title, string message, string acceptButton, string cancelButton) =>
-            PageNavigationService.GetCurrentPage(_application).DisplayAlert(title, message, acceptButton, cancelButton);
     }
 
     /// <summary>

@@ -9,9 +9,8 @@ namespace Rg.Plugins.Popup.Services
     public interface IPopupNavigation
     {
         IReadOnlyList<PopupPage> PopupStack { get; }
-        Task PushAsync(PopupPage page, bool animate = true);
-        Task PopAsync(bool animate = true);
-        Task PopAllAsync(bool animate = true);
+        Task PushAsync(PopupPage page);
+        Task PopAsync();
     }
 
     public static class PopupNavigation
@@ -25,7 +24,7 @@ namespace Rg.Plugins.Popup.Services
 
         public IReadOnlyList<PopupPage> PopupStack => _popupStack;
 
-        public Task PushAsync(PopupPage page, bool animate = true)
+        public Task PushAsync(PopupPage page)
         {
             // Shown on the device as a platform page, so that its alerts reach the screen.
             page.Parent = Application.Current;
@@ -35,25 +34,14 @@ namespace Rg.Plugins.Popup.Services
             return Task.CompletedTask;
         }
 
-        public Task PopAsync(bool animate = true)
+        public Task PopAsync()
         {
-            Remove(_popupStack[_popupStack.Count - 1]);
-            return Task.CompletedTask;
-        }
-
-        public Task PopAllAsync(bool animate = true)
-        {
-            while (_popupStack.Count > 0)
-                Remove(_popupStack[_popupStack.Count - 1]);
-            return Task.CompletedTask;
-        }
-
-        private void Remove(PopupPage page)
-        {
-            _popupStack.Remove(page);
+            var page = _popupStack[_popupStack.Count - 1];
+            _popupStack.RemoveAt(_popupStack.Count - 1);
             page.SendDisappearing();
             page.IsPlatformEnabled = false;
             page.Parent = null;
+            return Task.CompletedTask;
         }
     }
 }

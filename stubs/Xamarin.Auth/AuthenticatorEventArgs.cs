@@ -25,14 +25,6 @@ namespace Xamarin.Auth
             Message = message;
         }
 
-        public AuthenticatorErrorEventArgs(Exception exception)
-        {
-            Message = exception.Message;
-            Exception = exception;
-        }
-
         public string Message { get; }
-
-        public Exception Exception { get; }
     }
 }

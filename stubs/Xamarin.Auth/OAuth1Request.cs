@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.Auth's OAuth1Request, answering for Twitter's API: verify_credentials for the signed-in account, without any network request.
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 
@@ -13,7 +12,7 @@ namespace Xamarin.Auth
         private readonly Uri _url;
         private readonly Account _account;
 
-        public OAuth1Request(string method, Uri url, IDictionary<string, string> parameters, Account account, bool includeMultipartsInSignature = false)
+        public OAuth1Request(string method, Uri url, IDictionary<string, string> parameters, Account account, bool includeMultipartsInSignature)
         {
             _method = method;
             _url = url;
@@ -22,18 +21,19 @@ namespace Xamarin.Auth
 
         /// <summary>
         /// GET https://api.twitter.com/1.1/account/verify_credentials.json answers the account's
-        /// id_str, name and screen_name; an account without the user's token is 401, any other request 404.
+        /// id_str, name and screen_name; an account without the user's token, or any other request, gets
+        /// Twitter's errors instead.
         /// </summary>
-        public virtual Task<Response> GetResponseAsync()
+        public Task<Response> GetResponseAsync()
         {
             if (_method != "GET" || _url.Host != "api.twitter.com" || _url.AbsolutePath != "/1.1/account/verify_credentials.json")
-                return Task.FromResult(new Response(HttpStatusCode.NotFound, Errors("Sorry, that page does not exist.")));
+                return Task.FromResult(new Response(Errors("Sorry, that page does not exist.")));
 
             var properties = _account?.Properties;
             if (properties == null
                 || !properties.TryGetValue("oauth_token", out var token) || !token.StartsWith(TwitterService.UserId + "-")
                 || !properties.TryGetValue("user_id", out var userId) || userId != TwitterService.UserId)
-                return Task.FromResult(new Response(HttpStatusCode.Unauthorized, Errors("Invalid or expired token.")));
+                return Task.FromResult(new Response(Errors("Invalid or expired token.")));
 
             var user = new
             {
@@ -42,7 +42,7 @@ namespace Xamarin.Auth
                 screen_name = TwitterService.ScreenName
             };
 
-            return Task.FromResult(new Response(HttpStatusCode.OK, JsonConvert.SerializeObject(user)));
+            return Task.FromResult(new Response(JsonConvert.SerializeObject(user)));
         }
 
         private static string Errors(string message)
@@ -55,13 +55,10 @@ namespace Xamarin.Auth
     {
         private readonly string _text;
 
-        internal Response(HttpStatusCode statusCode, string text)
+        internal Response(string text)
         {
-            StatusCode = statusCode;
             _text = text;
         }
-
-        public HttpStatusCode StatusCode { get; }
 
         public string GetResponseText()
         {

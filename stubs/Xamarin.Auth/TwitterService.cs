@@ -15,7 +15,7 @@ namespace Xamarin.Auth
         /// </summary>
         internal static Account SignIn()
         {
-            return new Account(ScreenName, new Dictionary<string, string>
+            return new Account(new Dictionary<string, string>
             {
                 ["oauth_token"] = $"{UserId}-{Guid.NewGuid():N}",
                 ["oauth_token_secret"] = Guid.NewGuid().ToString("N"),

@@ -17,8 +17,16 @@ namespace MinuteApp.Controls
 
         public IEnumerable ItemsSource
         {
+            set
+            {
+                if (Equals(ItemsSource, value))
+                    return;
+
+                SetValue(ItemsSourceProperty, value);
+                OnPropertyChanged();
+            }
+
             get => (IEnumerable)GetValue(ItemsSourceProperty);
-            set => SetValue(ItemsSourceProperty, value);
         }
 
         public static readonly BindableProperty ItemTemplateProperty =
@@ -27,8 +35,16 @@ namespace MinuteApp.Controls
 
         public DataTemplate ItemTemplate
         {
+            set
+            {
+                if (Equals(ItemTemplate, value))
+                    return;
+
+                SetValue(ItemTemplateProperty, value);
+                OnPropertyChanged();
+            }
+
             get => (DataTemplate)GetValue(ItemTemplateProperty);
-            set => SetValue(ItemTemplateProperty, value);
         }
 
         public static readonly BindableProperty ItemTemplateSelectorProperty =
@@ -37,8 +53,16 @@ namespace MinuteApp.Controls
 
         public DataTemplateSelector ItemTemplateSelector
         {
+            set
+            {
+                if (Equals(ItemTemplateSelector, value))
+                    return;
+
+                SetValue(ItemTemplateSelectorProperty, value);
+                OnPropertyChanged();
+            }
+
             get => (DataTemplateSelector)GetValue(ItemTemplateSelectorProperty);
-            set => SetValue(ItemTemplateSelectorProperty, value);
         }
 
         /// <summary>

@@ -194,7 +194,6 @@ namespace MinuteApp.ViewModels
                     await _repository.RemoveLibraryMovies(_cachedMovieModel);
                     if (Settings.Current.PushNotification)
                     {
-                        // Made here: _cachedMovieModel is cleared below, maybe before the task runs.
                         var deleted = LocalNotificationHelper.GetMovieDeleted(_cachedMovieModel.Name);
                         Task.Run(() => _toastNotificator.Notify(deleted));
                     }

@@ -11,8 +11,7 @@ namespace MinuteApp.Services.DownloadManager
 {
     /// <summary>
     /// Downloads over HTTP into the platform's local folder. The file goes RUNNING, then SAVED with
-    /// LocalPath set once the film is on the device and its library entry points at it, or FAILED
-    /// with the reason in StatusDetails.
+    /// LocalPath set once the film is on the device and its library entry points at it, or FAILED.
     /// </summary>
     public class DownloadManager : IDownloadManager
     {
@@ -54,27 +53,18 @@ namespace MinuteApp.Services.DownloadManager
                 // file name do not overwrite each other.
                 path = Path.Combine(folder, $"{episode.Id:N}{FileHelper.GetFileNameFromUrl(download.Url)}");
 
-                using (var request = new HttpRequestMessage(HttpMethod.Get, download.Url))
+                using (var response = await _client.GetAsync(download.Url, HttpCompletionOption.ResponseHeadersRead))
                 {
-                    foreach (var header in download.Headers)
-                        request.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                    response.EnsureSuccessStatusCode();
 
-                    using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
+                    using (var file = File.Create(path))
                     {
-                        response.EnsureSuccessStatusCode();
-                        download.TotalBytesExpected = response.Content.Headers.ContentLength ?? 0;
-
-                        using (var file = File.Create(path))
-                        {
-                            await response.Content.CopyToAsync(file);
-                            download.TotalBytesWritten = file.Length;
-                        }
+                        await response.Content.CopyToAsync(file);
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                download.StatusDetails = e.Message;
                 download.Status = DownloadFileStatus.FAILED;
                 return;
             }

@@ -8,7 +8,8 @@ namespace MinuteApp.Services.DownloadManager
 {
     /// <summary>
     /// A download made by DownloadManager, with the movie and the repository whose library entry it
-    /// keeps current.
+    /// keeps current. Headers, StatusDetails, the byte counts and Percentage stay unset, as in
+    /// MockDownloadFile: nothing reads them.
     /// </summary>
     public class HttpDownloadFile : IDownloadFile
     {
@@ -23,7 +24,6 @@ namespace MinuteApp.Services.DownloadManager
             Url = url;
             Movie = movie;
             Repository = repository;
-            Headers = new Dictionary<string, string>();
         }
 
         public string Url { get; }
@@ -45,16 +45,13 @@ namespace MinuteApp.Services.DownloadManager
             }
         }
 
-        public string StatusDetails { get; set; }
+        public string StatusDetails { get; }
 
-        public float TotalBytesExpected { get; set; }
+        public float TotalBytesExpected { get; }
 
-        public float TotalBytesWritten { get; set; }
+        public float TotalBytesWritten { get; }
 
-        /// <summary>
-        /// Null until the expected size is known.
-        /// </summary>
-        public int? Percentage => TotalBytesExpected > 0 ? (int?)(TotalBytesWritten * 100 / TotalBytesExpected) : null;
+        public int? Percentage { get; }
 
         public string LocalPath
         {
