@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android's Android.App and Android.Provider: only the members MinuteApp.Droid calls.
 using System;
-using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -65,15 +64,14 @@ namespace Android.Provider
             public const string AndroidId = "android_id";
 
             /// <summary>
-            /// Only AndroidId is known: 16 hex digits derived from this machine's id, so that it
+            /// Only AndroidId is known: 16 hex digits derived from this machine's name, so that it
             /// stays the same across runs and reinstalls on one machine.
             /// </summary>
             public static string GetString(ContentResolver resolver, string name)
             {
                 if (name != AndroidId)
                     return null;
-                var machineId = File.ReadAllText("/etc/machine-id").Trim();
-                var hash = SHA256.HashData(Encoding.UTF8.GetBytes(machineId));
+                var hash = SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName));
                 return Convert.ToHexString(hash, 0, 8).ToLowerInvariant();
             }
         }
