@@ -42,6 +42,32 @@ namespace MinuteApp.Tests
             Assert.Contains("image: " + movie.PosterBlobUrl, text);
         }
 
+        /// <summary>
+        /// Start returns before the download's first status change, so the page has taken the file
+        /// before a quick download is saved.
+        /// </summary>
+        [Fact]
+        public void StartReturnsBeforeTheStatusChanges()
+        {
+            Run(OpenPaperBoats);
+            var movie = ((MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext).MovieModel;
+            var container = ((PrismApplication)Application.Current).Container;
+            var manager = container.Resolve<IDownloadManager>();
+            IDownloadFile file = null;
+            var statusAfterStart = DownloadFileStatus.FAILED;
+
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                file = manager.CreateDownloadFile(movie.Episodes.First().DownloadUrl, movie, container.Resolve<Repository>());
+                manager.Start(file, true);
+                statusAfterStart = file.Status;
+            });
+            Run("");
+
+            Assert.Equal(DownloadFileStatus.NONE, statusAfterStart);
+            Assert.Equal(DownloadFileStatus.SAVED, file.Status);
+        }
+
         [Fact]
         public async Task AGuestIsSentToTheLoginPage()
         {

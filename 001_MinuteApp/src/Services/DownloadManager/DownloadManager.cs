@@ -35,13 +35,15 @@ namespace MinuteApp.Services.DownloadManager
         /// </summary>
         public void Start(IDownloadFile file, bool mobileNetworkAllowed)
         {
-            var download = (HttpDownloadFile)file;
-            download.Status = DownloadFileStatus.RUNNING;
-            _ = Download(download);
+            _ = Download((HttpDownloadFile)file);
         }
 
         private async Task Download(HttpDownloadFile download)
         {
+            // Start returns before the first status change: the rest runs as later work on the
+            // caller's context.
+            await Task.Yield();
+            download.Status = DownloadFileStatus.RUNNING;
             Episode episode;
             string path;
             try
