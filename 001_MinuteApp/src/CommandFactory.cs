@@ -6,18 +6,19 @@ using Xamarin.Forms;
 namespace MinuteApp
 {
     /// <summary>
-    /// Commands that run an asynchronous handler on the thread that executes them.
+    /// Commands that run an asynchronous handler on the thread that executes them. What the handler
+    /// throws is logged, and the page stays where it was.
     /// </summary>
     public static class CommandFactory
     {
         public static ICommand GetCommand(Func<Task> execute)
         {
-            return new Command(async () => await execute());
+            return new Command(async () => await Run(execute));
         }
 
         public static ICommand GetCommand(Func<Task> execute, Func<bool> canExecute)
         {
-            return new Command(async () => await execute(), canExecute);
+            return new Command(async () => await Run(execute), canExecute);
         }
 
         /// <summary>
@@ -25,7 +26,19 @@ namespace MinuteApp
         /// </summary>
         public static ICommand GetCommand<T>(Func<T, Task> execute)
         {
-            return new Command<T>(async parameter => await execute(parameter));
+            return new Command<T>(async parameter => await Run(() => execute(parameter)));
+        }
+
+        private static async Task Run(Func<Task> execute)
+        {
+            try
+            {
+                await execute();
+            }
+            catch (Exception e)
+            {
+                App.Current.ResolveLogger()?.Error(e, "Command");
+            }
         }
     }
 }

@@ -45,9 +45,16 @@ namespace MinuteApp.Tests
                 var page = Run("back", "tap 4");
                 Assert.Contains("Alice", page);
                 Assert.Contains("alice@example.com", page);
+
+                // A save that can't reach the API leaves the app up with the popup open.
+                Environment.SetEnvironmentVariable("MINUTE_API_URL", ClosedAddress() + "/api/");
+                Assert.Contains("== popup NamePopupView", Run("tap 2", "type 1 Bob", "tap save"));
+                Assert.Contains("== popup EmailPopupView", Run("tap cancel", "tap 3", "type 1 bob@example.com", "tap save"));
+                Run("tap cancel");
             }
             finally
             {
+                Environment.SetEnvironmentVariable("MINUTE_API_URL", ApiAddress + "/api/");
                 api.PutAsync($"profile/{Settings.Current.UserId}/", new StringContent(profile, Encoding.UTF8, "application/json")).Wait();
             }
         }
