@@ -76,6 +76,7 @@ namespace MinuteApp.Tests
             Assert.Contains("Animation", movie);
             Assert.Contains("3m", movie);
             Assert.Contains(movie, l => l.StartsWith("Two children race paper boats"));
+            Assert.Contains(movie, l => l.StartsWith("A stop-motion short built from folded newspaper"));
             Assert.Contains(movie, l => l.EndsWith("button: download"));
             Assert.DoesNotContain(movie, l => l.EndsWith("button: delete"));
         }
