@@ -25,7 +25,8 @@ namespace MinuteApp
 {
     /// <summary>
     /// The app: registers the pages under the names the view models navigate to and the services,
-    /// opens the login page, and goes back to it, signed out, whenever LoginEvent(true) is published.
+    /// opens the home page when a sign-in is saved and the login page otherwise, and goes back to the
+    /// login page, signed out, whenever LoginEvent(true) is published.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : PrismApplication
@@ -62,7 +63,8 @@ namespace MinuteApp
 
             Container.Resolve<IEventAggregator>().GetEvent<LoginEvent>().Subscribe(OnLoginEvent);
 
-            await NavigationService.NavigateAsync("LoginPage");
+            // A saved sign-in opens the home page as LoginPageViewModel does after signing in.
+            await NavigationService.NavigateAsync(string.IsNullOrEmpty(Settings.Current.Token) ? "LoginPage" : "/Navigation/HomePage");
         }
 
         protected override void RegisterTypes(IContainerRegistry containerRegistry)

@@ -33,17 +33,17 @@ namespace MinuteApp.Tests
         protected static string ApiAddress => Api.Urls.First();
 
         /// <summary>Starts the app as the launcher does; the local folder stays, as after a restart.</summary>
-        protected string Start()
+        protected string Start(bool connected = true)
         {
-            ((Connectivity)CrossConnectivity.Current).SetConnected(true);
+            ((Connectivity)CrossConnectivity.Current).SetConnected(connected);
             Screen = DeviceScreen.Start(typeof(MinuteApp.Droid.MainActivity));
             return Screen.Render();
         }
 
-        protected string Restart()
+        protected string Restart(bool connected = true)
         {
             Screen.Stop();
-            return Start();
+            return Start(connected);
         }
 
         protected string Run(params string[] commands)
@@ -71,7 +71,7 @@ namespace MinuteApp.Tests
         private static WebApplication StartApi()
         {
             var address = ClosedAddress();
-            var api = MinuteApi.Server.Build(new[] { "--urls", address });
+            var api = MinuteApi.Server.Build(new[] { "--urls", address, "--contentRoot", Directory.CreateDirectory(Root).FullName });
             api.StartAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("MINUTE_API_URL", address + "/api/");
             Environment.SetEnvironmentVariable("MINUTE_IDENTITY_URL", address + "/identity");

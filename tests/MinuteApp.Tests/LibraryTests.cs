@@ -37,7 +37,10 @@ namespace MinuteApp.Tests
             foreach (var path in new[] { movie.PosterBlobUrl, episode.BlobUrl, episode.FilmStillBlobUrl })
                 Assert.True(path.StartsWith(LocalFolder) && File.Exists(path), path);
 
-            text = Run("back", "tap me");
+            // A restart without network opens the home page on Me, which lists the library.
+            text = Restart(connected: false);
+            Assert.Contains("You are offline. Only your library is available.", text);
+            Assert.Contains("carousel: item 1 of 3", text);
             Assert.Contains("My Library", text);
             Assert.Contains("image: " + movie.PosterBlobUrl, text);
         }

@@ -19,7 +19,7 @@ namespace MinuteApp.Tests
 
             Assert.False(Settings.Current.PushNotification);
             Assert.False(Settings.Current.FilmDownloadNotification);
-            var page = Run("tap Skip", "tap me", "tap 4");
+            var page = Run("tap me", "tap 4");
             Assert.Contains("[4] switch: off", page);
             Assert.Contains("[5] switch: off", page);
         }

@@ -17,14 +17,16 @@ namespace MinuteApp.Tests
     public class SignInTests : AppTest
     {
         [Fact]
-        public void SkipSignsInAsTheSameGuestAfterARestart()
+        public void ARestartKeepsTheGuestSignedInAndSkipSignsInAsTheSameGuestAgain()
         {
             Assert.Contains("== HomePage", Run("tap Skip"));
             Assert.True(Shows(Run("tap me"), "Guest"));
             AssertSignedIn("Guest", isGuest: true);
             var userId = Settings.Current.UserId;
 
-            Restart();
+            Assert.Contains("== HomePage", Restart());
+            AssertSignedIn("Guest", isGuest: true);
+            Assert.Contains("== LoginPage", Run("tap me", "tap 4", "tap log out"));
             Run("tap Skip");
             Assert.Equal(userId, Settings.Current.UserId);
         }
@@ -32,8 +34,7 @@ namespace MinuteApp.Tests
         [Fact]
         public void FacebookSignsInAndEndsAnEarlierGuestSession()
         {
-            Run("tap Skip");
-            Restart();
+            Run("tap Skip", "tap me", "tap 4", "tap log out");
 
             Assert.Contains("== HomePage", Run("tap Sign in with Facebook"));
             Assert.True(Shows(Run("tap me"), "Facebook"));

@@ -223,6 +223,7 @@ namespace MinuteApp.ViewModels
 
         /// <summary>
         /// Opens on Me when offline and on Today when online. Online, Position changes twice.
+        /// Offline, Position stays at its first value, so Me is loaded here.
         /// </summary>
         private void SetInitialPage()
         {
@@ -231,6 +232,10 @@ namespace MinuteApp.ViewModels
             if (!IsOfflineMode)
             {
                 Position = 1;
+            }
+            else
+            {
+                PositionChangedCommand.Execute(null);
             }
         }
 
