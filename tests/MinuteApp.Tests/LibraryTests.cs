@@ -7,6 +7,7 @@ using MinuteApp.Models;
 using MinuteApp.Services.DownloadManager;
 using MinuteApp.ViewModels;
 using Prism;
+using Prism.Ioc;
 using Xamarin.Forms;
 using Xunit;
 
@@ -18,8 +19,12 @@ namespace MinuteApp.Tests
 
         private static string LocalFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MinuteApp");
 
+        private static IContainerProvider Container => ((PrismApplication)Application.Current).Container;
+
+        private static MoviePageViewModel MoviePage => (MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
+
         private static async Task<Movie[]> Library() =>
-            (await ((PrismApplication)Application.Current).Container.Resolve<Repository>().GetLibraryMovies()).ToArray();
+            (await Container.Resolve<Repository>().GetLibraryMovies()).ToArray();
 
         [Fact]
         public async Task DownloadSavesTheFilmLocallyAndTheMeTabListsIt()
@@ -29,7 +34,7 @@ namespace MinuteApp.Tests
 
             Assert.Contains("[notification] Download started: Paper Boats is downloading.", text);
             Assert.Contains("button: delete", text);
-            var file = ((MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext).CachedMovieFile;
+            var file = MoviePage.CachedMovieFile;
             Assert.Equal(DownloadFileStatus.SAVED, file.Status);
             var movie = Assert.Single(await Library());
             var episode = movie.Episodes.Single();
@@ -53,15 +58,14 @@ namespace MinuteApp.Tests
         public void StartReturnsBeforeTheStatusChanges()
         {
             Run(OpenPaperBoats);
-            var movie = ((MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext).MovieModel;
-            var container = ((PrismApplication)Application.Current).Container;
-            var manager = container.Resolve<IDownloadManager>();
+            var movie = MoviePage.MovieModel;
+            var manager = Container.Resolve<IDownloadManager>();
             IDownloadFile file = null;
             var statusAfterStart = DownloadFileStatus.FAILED;
 
             Device.BeginInvokeOnMainThread(() =>
             {
-                file = manager.CreateDownloadFile(movie.Episodes.First().DownloadUrl, movie, container.Resolve<Repository>());
+                file = manager.CreateDownloadFile(movie.Episodes.First().DownloadUrl, movie, Container.Resolve<Repository>());
                 manager.Start(file, true);
                 statusAfterStart = file.Status;
             });
