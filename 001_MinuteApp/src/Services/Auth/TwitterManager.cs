@@ -47,8 +47,8 @@ namespace MinuteApp.Services.Auth
         }
 
         /// <summary>
-        /// Async void event handler: an exception thrown after the first await is not returned to
-        /// Login's caller.
+        /// Async void event handler: the result, or the profile request's failure, reaches
+        /// Login's caller only through the callback.
         /// </summary>
         private async void AuthPageOnCompleted(object sender, AuthenticatorCompletedEventArgs completedEventArgs)
         {
@@ -63,10 +63,20 @@ namespace MinuteApp.Services.Auth
                                                 false
                                                 );
                 // Asks Twitter for the signed-in account's profile, signed with the account the
-                // authenticator returned.
-                var response = await request.GetResponseAsync();
+                // authenticator returned. A failed request or an unreadable answer is reported
+                // through the callback as an error, as AuthPage_Error does.
+                TwitterUser user;
+                try
+                {
+                    var response = await request.GetResponseAsync();
 
-                var user = JsonConvert.DeserializeObject<TwitterUser>(response.GetResponseText());
+                    user = JsonConvert.DeserializeObject<TwitterUser>(response.GetResponseText());
+                }
+                catch (Exception ex)
+                {
+                    _onLoginComplete.Invoke(null, ex.Message);
+                    return;
+                }
                 ExternalUser externalUser = new ExternalUser
                 {
                     Name = user.name,
