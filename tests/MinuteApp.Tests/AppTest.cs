@@ -6,6 +6,10 @@ using System.Net.Sockets;
 using AndroidStandIn;
 using Microsoft.AspNetCore.Builder;
 using Plugin.Connectivity;
+using Prism;
+using Prism.Ioc;
+using Prism.Navigation;
+using Xamarin.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +35,15 @@ namespace MinuteApp.Tests
         }
 
         protected static string ApiAddress => Api.Urls.First();
+
+        protected static IContainerProvider Container => ((PrismApplication)Application.Current).Container;
+
+        /// <summary>Navigates by name, without parameters, through the app's navigation service.</summary>
+        protected string Navigate(string name)
+        {
+            Device.BeginInvokeOnMainThread(() => Container.Resolve<INavigationService>().NavigateAsync(name));
+            return Run("");
+        }
 
         /// <summary>Starts the app as the launcher does; the local folder stays, as after a restart.</summary>
         protected string Start(bool connected = true)

@@ -6,7 +6,6 @@ using MinuteApp.Core;
 using MinuteApp.Models;
 using MinuteApp.Services.DownloadManager;
 using MinuteApp.ViewModels;
-using Prism;
 using Prism.Ioc;
 using Xamarin.Forms;
 using Xunit;
@@ -18,8 +17,6 @@ namespace MinuteApp.Tests
         private static readonly string[] OpenPaperBoats = { "tap Sign in with Facebook", "tap discover", "type search paper", "tap poster-1.png" };
 
         private static string LocalFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MinuteApp");
-
-        private static IContainerProvider Container => ((PrismApplication)Application.Current).Container;
 
         private static MoviePageViewModel MoviePage => (MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
 
@@ -48,6 +45,17 @@ namespace MinuteApp.Tests
             Assert.Contains("carousel: item 1 of 3", text);
             Assert.Contains("My Library", text);
             Assert.Contains("image: " + movie.PosterBlobUrl, text);
+        }
+
+        [Fact]
+        public async Task APosterTheServerRefusesKeepsItsAddressInTheLibrary()
+        {
+            Run(OpenPaperBoats);
+            var poster = MoviePage.MovieModel.PosterBlobUrl.Replace(".png", ".jpg");
+            Device.BeginInvokeOnMainThread(() => MoviePage.MovieModel.PosterBlobUrl = poster);
+            Run("tap download");
+
+            Assert.Equal(poster, Assert.Single(await Library()).PosterBlobUrl);
         }
 
         /// <summary>

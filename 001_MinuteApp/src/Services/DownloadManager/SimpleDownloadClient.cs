@@ -68,14 +68,14 @@ namespace MinuteApp.Services.DownloadManager
         }
 
         /// <summary>
-        /// Downloads the whole response body into memory; a new HttpClient is created and disposed
-        /// on every call.
+        /// Downloads the whole response body into memory; an error status throws. A new HttpClient
+        /// is created and disposed on every call.
         /// </summary>
         private static async Task<byte[]> DownloadFile(string url)
         {
             using (var client = new HttpClient())
             {
-                var result = await client.GetAsync(url).Result.Content.ReadAsByteArrayAsync();
+                var result = await (await client.GetAsync(url)).EnsureSuccessStatusCode().Content.ReadAsByteArrayAsync();
 
                 return result;
             }
