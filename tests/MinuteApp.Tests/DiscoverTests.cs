@@ -1,5 +1,9 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
+using MinuteApp.ViewModels.Common;
+using Prism.Ioc;
+using Xamarin.Forms;
 using Xunit;
 
 namespace MinuteApp.Tests
@@ -41,6 +45,10 @@ namespace MinuteApp.Tests
             Assert.Contains("Paper Boats", search);
             Assert.DoesNotContain("Festival Picks", search);
 
+            var none = Run("type search nothing like it");
+            Assert.Contains("Results for nothing like it", none);
+            Assert.DoesNotContain("Paper Boats", none);
+
             var cleared = Run("tap clear search");
             Assert.Contains("(search films)", cleared);
             Assert.Contains("Festival Picks", cleared);
@@ -62,6 +70,23 @@ namespace MinuteApp.Tests
             var movie = Run("type search boat", "tap poster-1.png");
             Assert.Contains("== MoviePage", movie);
             Assert.Contains("Paper Boats (2016)", movie);
+        }
+
+        [Fact]
+        public void TheGroupsLoadWhenDiscoverOpensBeforeTheGenresHaveLoaded()
+        {
+            Run("tap Skip");
+            var discover = Container.Resolve<DiscoverTabContentViewModel>();
+            Task populate = null;
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                discover.Init(300, 200, 300, 400, 300, 400, new Thickness(0));
+                populate = discover.PopulateDataIfNeeded();
+            });
+            Run("");
+
+            Assert.True(populate.IsCompletedSuccessfully, populate.Exception?.ToString());
+            Assert.Equal(4, discover.MovieSections.Count);
         }
 
         [Fact]

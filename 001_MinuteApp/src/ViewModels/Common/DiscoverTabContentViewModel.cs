@@ -26,6 +26,7 @@ namespace MinuteApp.ViewModels.Common
         #region - Private fields -
         private const string posterItemType = "Poster";
         private const string videoItemType = "Video";
+        private static readonly Random _random = new Random();
 
         private readonly Repository _repository;
         private readonly IEventAggregator _eventAggregator;
@@ -69,8 +70,8 @@ namespace MinuteApp.ViewModels.Common
 
         #region - Public methods -
         /// <summary>
-        /// async void, so callers cannot await it. The sizes are stored before the first await, so
-        /// tiles built later pick them up.
+        /// async void, so callers cannot await it. The sizes and the collections are set before the
+        /// first await, so tiles built later pick them up and PopulateDataIfNeeded can run at once.
         /// </summary>
         public async void Init(int itemPosterHeight, int itemPosterWidth, int itemMovieHeight, int itemMovieWidth, int itemDescriptionHeight, int itemDescriptionWidth, Thickness itemMargin)
         {
@@ -82,13 +83,12 @@ namespace MinuteApp.ViewModels.Common
             ItemDescriptionHeight = itemDescriptionHeight;
             ItemDescriptionWidth = itemDescriptionWidth;
             ItemMargin = itemMargin;
-            // IsBusy covers only the genre load. GetData sets it again on its own.
-            IsBusy = true;
-            var genres = await _repository.GetGenres();
-
             MovieSections = new ObservableCollection<MovieSectionViewModel>();
             FilterResults = new ObservableCollection<MovieViewModel>();
             GenreList = new ObservableCollection<string>();
+            // IsBusy covers only the genre load. GetData sets it again on its own.
+            IsBusy = true;
+            var genres = await _repository.GetGenres();
 
             if (genres.ToList() != null)
             {
@@ -280,12 +280,12 @@ namespace MinuteApp.ViewModels.Common
         }
 
         /// <summary>
-        /// A random 0 or 1, drawn once per section, picks which items become video tiles. Video
-        /// items open the player and all others open the movie page.
+        /// A random 0 or 1, drawn once per section from one shared Random, picks which items become
+        /// video tiles. Video items open the player and all others open the movie page.
         /// </summary>
         private MovieSectionViewModel CreateMovieSectionModel(Group group, bool showDetails)
         {
-            var posterFirstInSection = new Random().Next(0, 2);
+            var posterFirstInSection = _random.Next(0, 2);
             var movieSectionModel = MovieSectionViewModel.ToMovieSectionViewModel(group);
 
             foreach (var movie in movieSectionModel.ItemList)
@@ -413,11 +413,9 @@ namespace MinuteApp.ViewModels.Common
             IsSearching = true;
             SearchColumnSpan = 2;
             FilterText = filter;
-            // On an empty result, FilterResults keeps whatever it already held. The header and
-            // search mode still switch over.
+            FilterResults.Clear();
             if (movies.Any())
             {
-                FilterResults.Clear();
                 movies.ToList().ForEach(m =>
                 {
                     FilterResults.Add(CreatePosterMovieModelForSearch(m));
