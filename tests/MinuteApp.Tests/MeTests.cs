@@ -1,3 +1,6 @@
+using System;
+using MinuteApp.ViewModels;
+using Xamarin.Forms;
 using Xunit;
 
 namespace MinuteApp.Tests
@@ -15,6 +18,23 @@ namespace MinuteApp.Tests
             Assert.Contains(Soon, Run("ok", "tap upgrade now"));
             Assert.Contains("[open] mailto:" + Settings.ContactUsEmailAddress, Run("ok", "tap send us an email"));
             Assert.Contains("== SettingsPage", Run("tap 4"));
+        }
+
+        [Fact]
+        public void MeIsNotLeftBusyWhenTheProfileCannotBeLoaded()
+        {
+            Run("tap Sign in with Facebook");
+            Environment.SetEnvironmentVariable("MINUTE_API_URL", ClosedAddress() + "/api/");
+            try
+            {
+                Run("tap me");
+                var home = (HomePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
+                Assert.False(home.MeContent.IsBusy);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MINUTE_API_URL", ApiAddress + "/api/");
+            }
         }
 
         [Fact]

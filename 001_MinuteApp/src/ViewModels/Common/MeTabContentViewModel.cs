@@ -247,9 +247,9 @@ namespace MinuteApp.ViewModels.Common
             {
                 var user = await _repository.GetProfile(ClaimsHelper.GetUserId());
 
-                // The method returns here before IsBusy is set back to false.
                 if (user == null)
                 {
+                    IsBusy = false;
                     return;
                 }
 
