@@ -72,6 +72,17 @@ namespace MinuteApp.Tests
         }
 
         [Fact]
+        public void PopupsOpenedWithoutAUserCloseOnSave()
+        {
+            Run("tap Skip", "tap me", "tap 4");
+
+            Assert.Contains("== popup NamePopupView", Navigate("NamePopupView"));
+            Assert.Contains("== SettingsPage", Run("tap save"));
+            Assert.Contains("== popup EmailPopupView", Navigate("EmailPopupView"));
+            Assert.Contains("== SettingsPage", Run("tap save"));
+        }
+
+        [Fact]
         public void TermsAndPrivacyShowTheirEmbeddedTexts()
         {
             Run("tap Skip", "tap me", "tap 4");

@@ -95,13 +95,17 @@ namespace MinuteApp.ViewModels.PopupViews
 
         /// <summary>
         /// Writes straight into the passed User object before the repository call, so that object
-        /// holds the new email even if the update fails.
+        /// holds the new email even if the update fails. Without a User there is nothing to save,
+        /// and the popup just closes.
         /// </summary>
         private async Task SaveCommandHandler()
         {
-            UserProfile.Email = Email;
+            if (UserProfile != null)
+            {
+                UserProfile.Email = Email;
 
-            await _repository.UpdateProfile(UserProfile);
+                await _repository.UpdateProfile(UserProfile);
+            }
             // The popup closes only after the update completes; if it throws, the popup stays
             // open.
             await PopupNavigation.Instance.PopAsync();

@@ -78,9 +78,12 @@ namespace MinuteApp.ViewModels.PopupViews
         {
             // The edit stays in FirstName until Save. Only here is it copied onto the shared User
             // object, and that happens before the repository call so the update carries the new
-            // name.
-            UserProfile.UserFirstName = FirstName;
-            await _repository.UpdateProfile(UserProfile);
+            // name. Without a User there is nothing to save, and the popup just closes.
+            if (UserProfile != null)
+            {
+                UserProfile.UserFirstName = FirstName;
+                await _repository.UpdateProfile(UserProfile);
+            }
             // The popup closes only after UpdateProfile completes. A failing update throws before
             // this line, so the popup stays open.
             await PopupNavigation.Instance.PopAsync();
