@@ -59,6 +59,15 @@ namespace MinuteApp.Tests
         }
 
         [Fact]
+        public void BackFromAPlayerOpenedWithoutAFilmGoesBack()
+        {
+            Run("tap Skip");
+
+            Assert.Contains("== VideoPlayerPage", Navigate("VideoPlayerPage"));
+            Assert.Contains("== HomePage", Run("back"));
+        }
+
+        [Fact]
         public void ANetworkErrorShowsOneDialogAndGoesBack()
         {
             Run(OpenPaperBoats);

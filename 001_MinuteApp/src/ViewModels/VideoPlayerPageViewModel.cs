@@ -40,6 +40,10 @@ namespace MinuteApp.ViewModels
         /// end threshold or Back comes first.
         /// </summary>
         private bool hasPlayedBeenLogged = false;
+        /// <summary>
+        /// The last saved-position write or removal; each one starts after the one before it.
+        /// </summary>
+        private Task _positionWrite = Task.CompletedTask;
 
         public VideoPlayerPageViewModel(INavigationService navigationService, 
                                          IPageDialogService pageDialogService, 
@@ -248,16 +252,16 @@ namespace MinuteApp.ViewModels
         {
             if (model.Duration * ratingFactor < model.CurrentTime)
             {
-                // Cache writes are fire-and-forget, so the order in which positions are stored is
-                // not guaranteed.
-                Task.Run(async () => await _cacheProvider.RemoveAsync($"{_episode.Id}/CurrentTime"));
+                // Cache writes are fire-and-forget, but run one after another in the order of the
+                // updates, so a late position write cannot follow the removal.
+                _positionWrite = _positionWrite.ContinueWith(_ => _cacheProvider.RemoveAsync($"{_episode.Id}/CurrentTime"), TaskScheduler.Default).Unwrap();
 
                 TrackMetricsForVideoPlayed(true);
             }
             else
             {
                 // The position is truncated to whole seconds before being saved.
-                Task.Run(async () => await _cacheProvider.SetAsync($"{_episode.Id}/CurrentTime", (int)model.CurrentTime));
+                _positionWrite = _positionWrite.ContinueWith(_ => _cacheProvider.SetAsync($"{_episode.Id}/CurrentTime", (int)model.CurrentTime), TaskScheduler.Default).Unwrap();
             }
         }
 
@@ -350,11 +354,12 @@ namespace MinuteApp.ViewModels
 
         /// <summary>
         /// Async void: the cache read finishes after the caller has already moved on, for example
-        /// after Back has begun navigating.
+        /// after Back has begun navigating. Without an episode nothing was played, so nothing is
+        /// logged.
         /// </summary>
         async void TrackMetricsForVideoPlayed(bool hasVideoEnded = false)
         {
-            if (!hasPlayedBeenLogged)
+            if (!hasPlayedBeenLogged && _episode != null)
             {
                 if (hasVideoEnded)
                 {
