@@ -255,6 +255,14 @@ namespace MinuteApp.ViewModels
             }
         }
 
+        /// <summary>
+        /// The connectivity event is static, so the page's view model leaves it when the page goes.
+        /// </summary>
+        public override void Destroy()
+        {
+            CrossConnectivity.Current.ConnectivityChanged -= Current_ConnectivityChanged;
+        }
+
         private void LogMetricForCurrentUser()
         {
             // Records an "active session" metric tagged with the current user's id.

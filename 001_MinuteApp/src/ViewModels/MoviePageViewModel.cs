@@ -80,9 +80,9 @@ namespace MinuteApp.ViewModels
                         await CacheManager.UpsertMovie(_cachedMovieModel);
                     }
 
-                    // Unsubscribes after the first SAVED status so the upsert runs once per
-                    // download.
-                    CachedMovieFile.PropertyChanged -= CachedMovieFile_PropertyChanged;
+                    // Unsubscribes the saved file after its first SAVED status so the upsert runs
+                    // once per download.
+                    ((IDownloadFile)sender).PropertyChanged -= CachedMovieFile_PropertyChanged;
                 }
             }
         }

@@ -150,13 +150,14 @@ namespace MinuteApp.Services.Caching
 
         public async Task<bool> RemoveAllAsync(IEnumerable<string> keys)
         {
+            var removed = true;
             foreach (var key in keys)
             {
-                // Individual failures are only logged, so this always returns true.
-                await RemoveAsync(key);
+                // Every key is tried; one failure makes the result false.
+                removed &= await RemoveAsync(key);
             }
 
-            return true;
+            return removed;
         }
 
         public async Task<bool> FlushAllAsync()

@@ -47,11 +47,10 @@ namespace MinuteApp.Services.Caching
             }
         }
     
-        public static void Flush()
+        public static async Task Flush()
         {
-            // The returned observable is not awaited, so this returns before pending writes reach
-            // disk.
-            BlobCache.LocalMachine.Flush();
+            // Awaited, so the caller can wait until pending writes reach disk.
+            await BlobCache.LocalMachine.Flush();
         }
     }
 }

@@ -25,11 +25,11 @@ namespace MinuteApp.Services.Data
             => await _clientWrapper.Get<IList<Movie>>($"MovieSeries/");
 
         /// <summary>
-        /// The filter is interpolated into the path unescaped, so a value containing '/', '?' or
-        /// '#' changes the route or query rather than staying one search term.
+        /// The filter is escaped into one path segment, so a value containing '/', '?' or '#'
+        /// stays one search term.
         /// </summary>
         public async Task<IList<Movie>> GetMoviesByNameOrKeywords(string filter)
-            => await _clientWrapper.Get<IList<Movie>>($"MovieSeries/search/{filter}");
+            => await _clientWrapper.Get<IList<Movie>>($"MovieSeries/search/{Uri.EscapeDataString(filter)}");
 
         public async Task<Movie> GetMovieById(Guid id)
             => await _clientWrapper.Get<Movie>($"MovieSeries/{id}");
@@ -48,11 +48,11 @@ namespace MinuteApp.Services.Data
             => await _clientWrapper.Get<IList<Movie>>($"Group/{groupId}/movies/{skip}/{take}");
 
         /// <summary>
-        /// The trailing slash is part of the route; the genre name is placed in the path unescaped,
-        /// as in the search call.
+        /// The trailing slash is part of the route; the genre name is escaped into one path
+        /// segment, as in the search call.
         /// </summary>
         public async Task<IList<Movie>> GetMoviesByGenre(string genre)
-            => await _clientWrapper.Get<IList<Movie>>($"MovieSeries/Genre/{genre}/");
+            => await _clientWrapper.Get<IList<Movie>>($"MovieSeries/Genre/{Uri.EscapeDataString(genre)}/");
 
         public async Task<Movie> GetRandomMoviePortrait()
             => await _clientWrapper.Get<Movie>("MovieSeries/RandomPosters/");

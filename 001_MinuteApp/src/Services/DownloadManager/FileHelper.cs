@@ -112,9 +112,14 @@ namespace MinuteApp.Services.DownloadManager
 
             var stream = await metaDataFile.OpenAsync(PCLStorage.FileAccess.ReadAndWrite);
 
-            await stream.WriteAsync(value, 0, value.Length);
-
-            stream.Close();
+            try
+            {
+                await stream.WriteAsync(value, 0, value.Length);
+            }
+            finally
+            {
+                stream.Close();
+            }
 
 
             return metaDataFile.Path;
@@ -123,12 +128,13 @@ namespace MinuteApp.Services.DownloadManager
 
         /// <summary>
         /// Takes the last path segment that has an extension. Example:
-        /// ".../images/poster-1.jpg?sig=x" gives "poster-1.jpg". Segments without a dot, or with
-        /// characters outside letters, digits and hyphens, fall through to a generated name.
+        /// ".../images/poster-1.jpg?sig=x" gives "poster-1.jpg", and ".../poster.v2.jpg" gives
+        /// "poster.v2.jpg". Segments without a dot, or with characters outside letters, digits,
+        /// hyphens and dots, fall through to a generated name.
         /// </summary>
         public static string GetFileNameFromUrl(string url)
         {
-            Regex regex = new Regex(".*\\/([a-zA-Z0-9\\-]*.[a-zA-Z0-9]*)\\??");
+            Regex regex = new Regex(".*\\/([a-zA-Z0-9\\-.]*\\.[a-zA-Z0-9]*)(\\?|$)");
 
 
             MatchCollection matches = regex.Matches(url);
