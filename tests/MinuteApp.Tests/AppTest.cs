@@ -38,6 +38,9 @@ namespace MinuteApp.Tests
 
         protected static IContainerProvider Container => ((PrismApplication)Application.Current).Container;
 
+        /// <summary>The view model of the page shown on the app's navigation page.</summary>
+        protected static T CurrentViewModel<T>() => (T)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
+
         /// <summary>Navigates by name, without parameters, through the app's navigation service.</summary>
         protected string Navigate(string name)
         {

@@ -18,7 +18,7 @@ namespace MinuteApp.Tests
 
         private static string LocalFolder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MinuteApp");
 
-        private static MoviePageViewModel MoviePage => (MoviePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
+        private static MoviePageViewModel MoviePage => CurrentViewModel<MoviePageViewModel>();
 
         private static async Task<Movie[]> Library() =>
             (await Container.Resolve<Repository>().GetLibraryMovies()).ToArray();

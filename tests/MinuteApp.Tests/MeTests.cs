@@ -1,6 +1,5 @@
 using System;
 using MinuteApp.ViewModels;
-using Xamarin.Forms;
 using Xunit;
 
 namespace MinuteApp.Tests
@@ -28,8 +27,7 @@ namespace MinuteApp.Tests
             try
             {
                 Run("tap me");
-                var home = (HomePageViewModel)((NavigationPage)Application.Current.MainPage).CurrentPage.BindingContext;
-                Assert.False(home.MeContent.IsBusy);
+                Assert.False(CurrentViewModel<HomePageViewModel>().MeContent.IsBusy);
             }
             finally
             {
