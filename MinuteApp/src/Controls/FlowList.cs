@@ -116,16 +116,16 @@ namespace MinuteApp.Controls
                                                      newValue.GetType().GetTypeInfo().ImplementedInterfaces
                                                          .Any(i => i == typeof(INotifyCollectionChanged));
 
-            var flw = (FlowList) bindable;
+            var flowList = (FlowList) bindable;
             // Detaching from the old collection keeps its later changes from rebuilding this list.
             if (oldValueIsINotifyCollectionChanged == true)
-                (oldValue as INotifyCollectionChanged).CollectionChanged -= flw.HandleCollectionChanged;
+                (oldValue as INotifyCollectionChanged).CollectionChanged -= flowList.HandleCollectionChanged;
             if (newValueIsINotifyCollectionChanged == true)
-                (newValue as INotifyCollectionChanged).CollectionChanged += flw.HandleCollectionChanged;
+                (newValue as INotifyCollectionChanged).CollectionChanged += flowList.HandleCollectionChanged;
 
             if (oldValue != newValue)
             {
-                flw.Render();
+                flowList.Render();
             }
         }
 
@@ -143,12 +143,11 @@ namespace MinuteApp.Controls
         /// </summary>
         public void Render()
         {
-            var flw = this;
-            flw.Children.Clear();
+            Children.Clear();
             if (ItemsSource == null)
                 return;
             // A null MaxElementsNumber means no cap. Zero or a negative cap shows nothing.
-            if (flw.MaxElementsNumber != null)
+            if (MaxElementsNumber != null)
             {
                 // The count starts at 1, so with a cap of 3 the first three items are added and
                 // the loop stops at the fourth.
@@ -168,16 +167,16 @@ namespace MinuteApp.Controls
                     // is its own parameter.
                     var commandParam = TapCommandParameter ?? item;
 
-                    if (i  >flw.MaxElementsNumber)
+                    if (i > MaxElementsNumber)
                         break;
-                    var child = flw.CreateChildView(item);
+                    var child = CreateChildView(item);
                     child.GestureRecognizers.Add(new TapGestureRecognizer
                     {
                         Command = itemTapped,
                         CommandParameter = commandParam,
                         NumberOfTapsRequired = 1
                     });
-                    flw.Children.Add(child);
+                    Children.Add(child);
                     i++;
                 }
 
@@ -194,14 +193,14 @@ namespace MinuteApp.Controls
 
                     var commandParam = TapCommandParameter ?? item;
 
-                    var child = flw.CreateChildView(item);
+                    var child = CreateChildView(item);
                     child.GestureRecognizers.Add(new TapGestureRecognizer
                     {
                         Command = itemTapped,
                         CommandParameter = commandParam,
                         NumberOfTapsRequired = 1
                     });
-                    flw.Children.Add(child);
+                    Children.Add(child);
                 }
             }
         }

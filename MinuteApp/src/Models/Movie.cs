@@ -229,16 +229,16 @@ namespace MinuteApp.Models
         {
             get
             {
-                string r = "";
+                string runtimeText = "";
                 // Only the Hours component is used, so days are dropped: 1 day 2 hours shows as
                 // "2h". 1:05:00 gives "1h 5m", and 2:00:00 gives "2h " with a trailing space.
-                if (Runtime.Hours > 0) r += $"{Runtime.Hours}h ";
-                if (Runtime.Minutes > 0) r += $"{Runtime.Minutes}m";
+                if (Runtime.Hours > 0) runtimeText += $"{Runtime.Hours}h ";
+                if (Runtime.Minutes > 0) runtimeText += $"{Runtime.Minutes}m";
                 // Below one minute, including zero, the result is "0m".
-                if (string.IsNullOrEmpty(r))
+                if (string.IsNullOrEmpty(runtimeText))
                     return "0m";
 
-                return r;
+                return runtimeText;
             }
         }
 

@@ -79,18 +79,18 @@ namespace MinuteApp.Models
         /// </summary>
         public static MovieSectionViewModel ToMovieSectionViewModel(Group group)
         {
-            var moviesViewModel = new System.Collections.Generic.List<MovieViewModel>();
+            var movieViewModels = new System.Collections.Generic.List<MovieViewModel>();
 
             if (group.Movies != null)
             {
                 group.Movies.ToList().ForEach(m =>
-                    moviesViewModel.Add(MovieViewModel.ToMovieModel(m)));
+                    movieViewModels.Add(MovieViewModel.ToMovieModel(m)));
             }
             return new MovieSectionViewModel()
             {
                 Id = group.Id,
                 Title =group.Title,
-                ItemList = new ObservableCollection<ItemViewModel>(moviesViewModel),
+                ItemList = new ObservableCollection<ItemViewModel>(movieViewModels),
                 IsFeatured = group.IsFeatured
             };
         }

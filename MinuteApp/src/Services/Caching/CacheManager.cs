@@ -21,8 +21,7 @@ namespace MinuteApp.Services.Caching
         {
             try
             {
-                var keyId = movie.Id.ToString();
-                await BlobCache.LocalMachine.InsertObject(keyId, movie);
+                await BlobCache.LocalMachine.InsertObject(movie.Id.ToString(), movie);
                 return true;
             }
             catch (Exception e)

@@ -14,20 +14,20 @@ namespace MinuteApp.Services.DownloadManager
     {
 
         /// <summary>
-        /// The source file is moved, not copied, so it no longer exists under oldPath afterwards.
-        /// Any file with the same name in newPath is overwritten.
+        /// The file no longer exists under oldFolderPath afterwards.
+        /// Any file with the same name in newFolderPath is overwritten.
         /// </summary>
-        public static async Task<string> CopyFile(string oldPath, string newPath, string fileName)
+        public static async Task<string> MoveFile(string oldFolderPath, string newFolderPath, string fileName)
         {
-            var fileMethod = new FileSystemFile(oldPath + PortablePath.DirectorySeparatorChar + fileName);
+            var file = new FileSystemFile(oldFolderPath + PortablePath.DirectorySeparatorChar + fileName);
 
-            var folderMethod = new FileSystemFolder(newPath);
+            var newFolder = new FileSystemFolder(newFolderPath);
 
-            var newPathFile = folderMethod.Path + PortablePath.DirectorySeparatorChar + fileName;
+            var newFilePath = newFolder.Path + PortablePath.DirectorySeparatorChar + fileName;
 
-            await fileMethod.MoveAsync(newPathFile, NameCollisionOption.ReplaceExisting);
+            await file.MoveAsync(newFilePath, NameCollisionOption.ReplaceExisting);
 
-            return newPathFile;
+            return newFilePath;
         }
 
         /// <summary>
@@ -38,10 +38,9 @@ namespace MinuteApp.Services.DownloadManager
         {
             var folder = new FileSystemFolder(folderPath);
 
-            IFile metaDataFile = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
-            string result = await metaDataFile.ReadAllTextAsync();
+            IFile file = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
 
-            return result;
+            return await file.ReadAllTextAsync();
         }
 
         /// <summary>
@@ -63,9 +62,9 @@ namespace MinuteApp.Services.DownloadManager
             var folder = new FileSystemFolder(folderPath);
 
             // OpenIfExists keeps an existing file and writes the new text into it.
-            IFile metaDataFile = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
+            IFile file = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
 
-            await metaDataFile.WriteAllTextAsync(value);
+            await file.WriteAllTextAsync(value);
         }
 
         /// <summary>
@@ -76,9 +75,9 @@ namespace MinuteApp.Services.DownloadManager
         {
             var folder = new FileSystemFolder(folderPath);
 
-            IFile metaDataFile = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
+            IFile file = await folder.CreateFileAsync(fileName, CreationCollisionOption.OpenIfExists);
 
-            await metaDataFile.DeleteAsync();
+            await file.DeleteAsync();
         }
         /// <summary>
         /// Failures are logged and swallowed, so callers cannot tell whether the delete happened.
@@ -93,9 +92,7 @@ namespace MinuteApp.Services.DownloadManager
             }
             catch (Exception ex)
             {
-                var logger = App.Current.ResolveLogger();
-
-                logger?.Error(ex, "FileHelper.DeleteFile");
+                App.Current.ResolveLogger()?.Error(ex, "FileHelper.DeleteFile");
             }
 
         }
@@ -108,9 +105,9 @@ namespace MinuteApp.Services.DownloadManager
         {
             var folder = new FileSystemFolder(folderPath);
 
-            IFile metaDataFile = await folder.CreateFileAsync(fileName, CreationCollisionOption.ReplaceExisting);
+            IFile file = await folder.CreateFileAsync(fileName, CreationCollisionOption.ReplaceExisting);
 
-            var stream = await metaDataFile.OpenAsync(PCLStorage.FileAccess.ReadAndWrite);
+            var stream = await file.OpenAsync(PCLStorage.FileAccess.ReadAndWrite);
 
             try
             {
@@ -122,7 +119,7 @@ namespace MinuteApp.Services.DownloadManager
             }
 
 
-            return metaDataFile.Path;
+            return file.Path;
 
         }
 
@@ -149,9 +146,7 @@ namespace MinuteApp.Services.DownloadManager
                 }
             }
 
-            var logger = App.Current.ResolveLogger();
-
-            logger?.Error("name could not be found", "FileHelper.GetFileNameFromUrl");
+            App.Current.ResolveLogger()?.Error("name could not be found", "FileHelper.GetFileNameFromUrl");
 
             // Fallback name built from the current ticks, so repeated failures seldom reuse a
             // name; an error is logged first.
@@ -194,9 +189,7 @@ namespace MinuteApp.Services.DownloadManager
             }
             catch (Exception ex)
             {
-                var logger = App.Current.ResolveLogger();
-
-                logger?.Error(ex, "FileHelper.DeleteCachedVideoFiles");
+                App.Current.ResolveLogger()?.Error(ex, "FileHelper.DeleteCachedVideoFiles");
             }
         }
 

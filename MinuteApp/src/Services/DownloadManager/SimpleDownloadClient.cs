@@ -22,14 +22,14 @@ namespace MinuteApp.Services.DownloadManager
                 if (!string.IsNullOrEmpty(movie.PosterBlobUrl))
                 {
 
-                    var fileFroDownload = await DownloadFile(movie.PosterBlobUrl);
+                    var downloadedBytes = await DownloadFile(movie.PosterBlobUrl);
 
                     var realFileName = FileHelper.GetFileNameFromUrl(movie.PosterBlobUrl);
 
                     // The file name is prefixed with the movie Id in "N" format (32 hex digits, no
                     // hyphens), so different movies with the same remote file name do not
                     // overwrite each other.
-                    var filePath = await FileHelper.WriteToFile(pathProvider.GetLocalPath(), $"{movie.Id:N}{realFileName}", fileFroDownload);
+                    var filePath = await FileHelper.WriteToFile(pathProvider.GetLocalPath(), $"{movie.Id:N}{realFileName}", downloadedBytes);
 
                     // The movie is changed in place: from here on PosterBlobUrl holds the local
                     // path, not the remote URL.
@@ -43,13 +43,11 @@ namespace MinuteApp.Services.DownloadManager
 
                     if (!string.IsNullOrEmpty(episode.FilmStillBlobUrl))
                     {
-                        var fileFroDownload = await DownloadFile(episode.FilmStillBlobUrl);
+                        var downloadedBytes = await DownloadFile(episode.FilmStillBlobUrl);
 
                         var realFileName = FileHelper.GetFileNameFromUrl(episode.FilmStillBlobUrl);
 
-                        var filePath = await FileHelper.WriteToFile(pathProvider.GetLocalPath(), $"{episode.Id:N}{realFileName}", fileFroDownload);
-
-                        return filePath;
+                        return await FileHelper.WriteToFile(pathProvider.GetLocalPath(), $"{episode.Id:N}{realFileName}", downloadedBytes);
 
                     }
                 }
@@ -75,9 +73,7 @@ namespace MinuteApp.Services.DownloadManager
         {
             using (var client = new HttpClient())
             {
-                var result = await (await client.GetAsync(url)).EnsureSuccessStatusCode().Content.ReadAsByteArrayAsync();
-
-                return result;
+                return await (await client.GetAsync(url)).EnsureSuccessStatusCode().Content.ReadAsByteArrayAsync();
             }
         }
 
