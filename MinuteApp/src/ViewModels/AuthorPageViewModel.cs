@@ -102,9 +102,7 @@ namespace MinuteApp.ViewModels
             {
                 // SetProperty returns true only when the value changed. IsUIVisible is derived, so
                 // its change is raised here.
-                bool isFirst = SetProperty(ref _ZeroStateActive, value);
-
-                if (isFirst)
+                if (SetProperty(ref _ZeroStateActive, value))
                 {
                     OnPropertyChanged(nameof(IsUIVisible));
                 }

@@ -36,7 +36,7 @@ namespace MinuteApp.ViewModels
             else
             {
                 Title = "TERMS & CONDITIONS";
-                Content = await ReadTearmAndContitions();
+                Content = await ReadTermsAndConditions();
             }
             IsBusy = false;
         }
@@ -54,7 +54,7 @@ namespace MinuteApp.ViewModels
             }
         }
         
-        private async Task<string> ReadTearmAndContitions()
+        private async Task<string> ReadTermsAndConditions()
         {
             // The resource name must match the embedded file's default namespace and folder path
             // exactly, or no stream is returned.

@@ -28,7 +28,7 @@ namespace MinuteApp.ViewModels
         /// Fraction of the duration past which a film counts as fully watched: for a 600 second
         /// film, any update after 510 seconds clears the saved position.
         /// </summary>
-        private const double ratingFactor = 0.85d;
+        private const double fullyWatchedFactor = 0.85d;
         private readonly Repository _repository;
         private Episode _episode;
         private Movie _movie;
@@ -99,12 +99,11 @@ namespace MinuteApp.ViewModels
             // showing how much is left: a 300 second runtime with 120 saved shows 00:03:00.
             if (_currentTime > 0)
             {
-                var t = new TimeSpan(0, 0, _currentTime);
-                RemainingTime = movie.Runtime - t;
+                RemainingTime = movie.Runtime - new TimeSpan(0, 0, _currentTime);
                 ResumeIsVisible = true;
             }
             else
-                await SetupBroser(_currentTime);
+                await SetupBrowser(_currentTime);
         }
 
         private bool resumeIsVisible;
@@ -184,8 +183,7 @@ namespace MinuteApp.ViewModels
             {
                 var model = JsonConvert.DeserializeObject<PlayerEvent>(value);
 
-                var eventType = model.Type;
-                switch (eventType)
+                switch (model.Type)
                 {
                     // Both progress and timeupdate events save the position, so it is written
                     // often during playback.
@@ -218,7 +216,7 @@ namespace MinuteApp.ViewModels
         /// </summary>
         private async Task HandlePlayerError(string modelError, int errorCode)
         {
-            if (errorCode == 2)
+            if (errorCode == (int)ErrorCodes.Network)
             {
                 // Repeated network errors would otherwise stack up dialogs; this flag is never
                 // reset, so only one dialog appears per page instance.
@@ -250,7 +248,7 @@ namespace MinuteApp.ViewModels
         /// </summary>
         private void HandleTimeUpdate(PlayerEvent model)
         {
-            if (model.Duration * ratingFactor < model.CurrentTime)
+            if (model.Duration * fullyWatchedFactor < model.CurrentTime)
             {
                 // Cache writes are fire-and-forget, but run one after another in the order of the
                 // updates, so a late position write cannot follow the removal.
@@ -281,7 +279,7 @@ namespace MinuteApp.ViewModels
             }
             else
             {
-                await SetupBroser(_currentTime);
+                await SetupBrowser(_currentTime);
                 ResumeIsVisible = false;
             }
         }
@@ -294,7 +292,7 @@ namespace MinuteApp.ViewModels
             }
             else
             {
-                await SetupBroser(_currentTime);
+                await SetupBrowser(_currentTime);
                 ResumeIsVisible = false;
             }
         }
@@ -320,12 +318,11 @@ namespace MinuteApp.ViewModels
         /// Loads the player HTML template and fills in the episode details; setting SourceHtml
         /// reloads the web view.
         /// </summary>
-        private async Task SetupBroser(int seconds)
+        private async Task SetupBrowser(int seconds)
         {
 
             var playerCode = await App.GetPlayerCode();
-            var htmlString = InsertEpisodeDetails(playerCode, seconds);
-            SourceHtml = htmlString;
+            SourceHtml = InsertEpisodeDetails(playerCode, seconds);
         }
 
         /// <summary>

@@ -285,22 +285,22 @@ namespace MinuteApp.ViewModels.Common
         /// </summary>
         private MovieSectionViewModel CreateMovieSectionModel(Group group, bool showDetails)
         {
-            var posterFirstInSection = _random.Next(0, 2);
+            var videoFirstInSection = _random.Next(0, 2);
             var movieSectionModel = MovieSectionViewModel.ToMovieSectionViewModel(group);
 
             foreach (var movie in movieSectionModel.ItemList)
             {
                 var currentMovie = group.Movies.FirstOrDefault(m => m.Id == movie.Id);
                 // Each item is checked by its index in the list, shifted by one when
-                // posterFirstInSection is 1. The shift moves which items are videos; for example,
+                // videoFirstInSection is 1. The shift moves which items are videos; for example,
                 // index 0 becomes video only with the shift.
-                var triangularNumberOffset = movieSectionModel.ItemList.IndexOf(movie);
-                if (posterFirstInSection == 1)
+                var tileIndex = movieSectionModel.ItemList.IndexOf(movie);
+                if (videoFirstInSection == 1)
                 {
-                    triangularNumberOffset += 1;
+                    tileIndex += 1;
                 }
 
-                movie.Type = IsTriangularNumber(triangularNumberOffset) ? videoItemType : posterItemType;
+                movie.Type = IsVideoTileIndex(tileIndex) ? videoItemType : posterItemType;
                 // Posters use the movie poster. Videos use the first episode's film still; with no
                 // episodes, the image is null.
                 movie.Image = movie.Type == posterItemType ? currentMovie.PosterBlobUrl : (currentMovie.Episodes ?? new List<Episode>()).FirstOrDefault()?.FilmStillBlobUrl;
@@ -312,7 +312,7 @@ namespace MinuteApp.ViewModels.Common
                 movie.ShowDetails = showDetails;
                 // The same offset test as the Type choice, so the tap target always matches the
                 // tile kind.
-                movie.TapCommand = IsTriangularNumber(triangularNumberOffset) ? CommandFactory.GetCommand<MovieViewModel>(OpenVideoPage) : CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage);
+                movie.TapCommand = IsVideoTileIndex(tileIndex) ? CommandFactory.GetCommand<MovieViewModel>(OpenVideoPage) : CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage);
             }
             return movieSectionModel;
         }
@@ -445,7 +445,7 @@ namespace MinuteApp.ViewModels.Common
         /// True when 8*(x+1) is a perfect square. For example, x=1 gives 16 (true), x=0 gives 8
         /// (false) and x=7 gives 64 (true). The true values for small x are 1, 7 and 17.
         /// </summary>
-        private bool IsTriangularNumber(int x)
+        private bool IsVideoTileIndex(int x)
         {
             return Math.Sqrt(8 * (x + 1)) == (int)Math.Sqrt(8 * (x + 1));
         }

@@ -19,8 +19,8 @@ namespace MinuteApp.ViewModels.Common
     public class MeTabContentViewModel : ViewModelBase
     {
         private readonly Repository _repository;
-        private const string itemListType = "Poster";
-        private const string videoType = "Video";
+        private const string posterItemType = "Poster";
+        private const string videoItemType = "Video";
         private IEventAggregator _eventAggregator;
         private User _myProfile;
         private ObservableCollection<MovieViewModel> _myLibraryMovies;
@@ -272,18 +272,18 @@ namespace MinuteApp.ViewModels.Common
         {
             // The same index test picks both the tile type here and the tap command below, so a
             // video tile always opens the player and a poster tile opens the film page.
-            var type = IsTriangularNumber(index) ? videoType : itemListType;
+            var type = IsVideoTileIndex(index) ? videoItemType : posterItemType;
             var model = MovieViewModel.ToMovieModel(m);
             model.Type = type;
             // Poster tiles show the poster. Video tiles show the first episode's still, which is
             // null when the film has no episodes.
-            model.Image = type == itemListType ? m.PosterBlobUrl : m.Episodes?.FirstOrDefault()?.FilmStillBlobUrl;
+            model.Image = type == posterItemType ? m.PosterBlobUrl : m.Episodes?.FirstOrDefault()?.FilmStillBlobUrl;
             model.ItemPosterHeight = ItemPosterHeight;
             model.ItemPosterWidth = ItemPosterWidth;
             model.ItemMovieHeight = ItemMovieHeight;
             model.ItemMovieWidth = ItemMovieWidth;
             model.ItemMargin = ItemMargin;
-            model.TapCommand = IsTriangularNumber(index) ? CommandFactory.GetCommand<MovieViewModel>(OpenVideoPage) : CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage); 
+            model.TapCommand = IsVideoTileIndex(index) ? CommandFactory.GetCommand<MovieViewModel>(OpenVideoPage) : CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage); 
             return model;
         }
 
@@ -295,11 +295,10 @@ namespace MinuteApp.ViewModels.Common
                                         ?.FirstOrDefault(m => m.Id == itemPressed.Id);
             if (movie != null)
             {
-                var p = new NavigationParameters();
-                p.Add("local", true);
-                p.Add("movie", movie);
-                p.Add("videoType", "video/mp4");
-                var parameters = p;
+                var parameters = new NavigationParameters();
+                parameters.Add("local", true);
+                parameters.Add("movie", movie);
+                parameters.Add("videoType", "video/mp4");
                 await NavigateAsync("MoviePage", parameters);
             }
         }
@@ -311,16 +310,15 @@ namespace MinuteApp.ViewModels.Common
                                         ?.FirstOrDefault(m => m.Id == itemPressed.Id);
             if (movie != null)
             {
-                var p = new NavigationParameters();
-                p.Add("local", true);
-                p.Add("movie", movie);
-                p.Add("videoType", "video/mp4");
-                var parameters = p;
+                var parameters = new NavigationParameters();
+                parameters.Add("local", true);
+                parameters.Add("movie", movie);
+                parameters.Add("videoType", "video/mp4");
                 await NavigateAsync("VideoPlayerPage", parameters);
             }
         }
 
-        private bool IsTriangularNumber(int x)
+        private bool IsVideoTileIndex(int x)
         {
             // True when 8 * (x + 1) is a perfect square, that is when x + 1 is twice a square.
             // Indices 1, 7, 17 and 31 pass (8 * 2 = 16, 8 * 8 = 64, 8 * 18 = 144, 8 * 32 = 256);

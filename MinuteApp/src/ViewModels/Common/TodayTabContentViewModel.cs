@@ -29,13 +29,13 @@ namespace MinuteApp.ViewModels.Common
         private IEventAggregator _eventAggregator;
 
         private readonly Repository _repository;
-        private const string itemListType = "Poster";
+        private const string posterItemType = "Poster";
 
         /// <summary>
         /// Counts ShowMore presses since the last reset. Its remainder mod 3 picks the page inside
         /// the current batch, and its quotient picks the batch.
         /// </summary>
-        private int showMoreCouter = 0;
+        private int showMoreCount = 0;
 
         /// <summary>
         /// Kept so the featured film outlives the await in ShowQuestion; only its display fields
@@ -336,15 +336,15 @@ namespace MinuteApp.ViewModels.Common
         {
             IsBusy = true;
 
-            showMoreCouter++;
+            showMoreCount++;
 
-            var coutForthis = showMoreCouter % 3;
+            var pageInBatch = showMoreCount % 3;
 
-            if (coutForthis == 0)
+            if (pageInBatch == 0)
             {
 
 
-                int counter = showMoreCouter / 3;
+                int batchIndex = showMoreCount / 3;
 
                 if (movies != null)
                 {
@@ -352,23 +352,22 @@ namespace MinuteApp.ViewModels.Common
                 }
 
 
-                movies = await _repository.GetMoviesByRuntime(0, SelectedRuntime, counter * 9, 9);
+                movies = await _repository.GetMoviesByRuntime(0, SelectedRuntime, batchIndex * 9, 9);
 
                 if (movies.ToList() != null)
                 {
-                    var tempMovies = movies.Take(3).ToList();
+                    var pageMovies = movies.Take(3).ToList();
 
-                    if (tempMovies.Any())
+                    if (pageMovies.Any())
                     {
                         // The scroll event is published before the list is replaced, so the view
                         // moves back for the new page.
                         _eventAggregator.GetEvent<ScrollViewScroll>().Publish();
 
                         ItemList.Clear();
-                        tempMovies.ForEach(m =>
+                        pageMovies.ForEach(m =>
                         {
-                            var mm = CreateMovieModel(m);
-                            ItemList.Add(mm);
+                            ItemList.Add(CreateMovieModel(m));
                         });
 
                     }
@@ -385,16 +384,15 @@ namespace MinuteApp.ViewModels.Common
             {
                 // A short last batch gives an empty page here, which also falls back to the
                 // featured film.
-                var searchResult = movies.Skip(coutForthis * 3).Take(3).ToList();
-                if (searchResult != null && searchResult.Any())
+                var pageMovies = movies.Skip(pageInBatch * 3).Take(3).ToList();
+                if (pageMovies != null && pageMovies.Any())
                 {
                     _eventAggregator.GetEvent<ScrollViewScroll>().Publish();
 
                     ItemList.Clear();
-                    searchResult.ForEach(m =>
+                    pageMovies.ForEach(m =>
                     {
-                        var mm = CreateMovieModel(m);
-                        ItemList.Add(mm);
+                        ItemList.Add(CreateMovieModel(m));
                     });
 
                 }
@@ -415,18 +413,18 @@ namespace MinuteApp.ViewModels.Common
         /// </summary>
         private MovieViewModel CreateMovieModel(Models.Movie m)
         {
-            var mm = MovieViewModel.ToMovieModel(m);
-            mm.Type = itemListType;
-            mm.Image = m.PosterBlobUrl;
+            var movieModel = MovieViewModel.ToMovieModel(m);
+            movieModel.Type = posterItemType;
+            movieModel.Image = m.PosterBlobUrl;
 
-            mm.ItemPosterHeight = ItemPosterHeight;
-            mm.ItemPosterWidth = ItemPosterWidth;
-            mm.ItemMovieHeight = ItemMovieHeight;
-            mm.ItemMovieWidth = ItemMovieWidth;
-            mm.ItemMargin = ItemMargin;
+            movieModel.ItemPosterHeight = ItemPosterHeight;
+            movieModel.ItemPosterWidth = ItemPosterWidth;
+            movieModel.ItemMovieHeight = ItemMovieHeight;
+            movieModel.ItemMovieWidth = ItemMovieWidth;
+            movieModel.ItemMargin = ItemMargin;
 
-            mm.TapCommand = CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage);
-            return mm;
+            movieModel.TapCommand = CommandFactory.GetCommand<MovieViewModel>(OpenMoviePage);
+            return movieModel;
         }
 
         private async Task ShowFirstPageOfResults()
@@ -447,9 +445,7 @@ namespace MinuteApp.ViewModels.Common
                 movies.Take(3).ToList().ForEach(m =>
                 {
 
-                    var mm = CreateMovieModel(m);
-
-                    ItemList.Add(mm);
+                    ItemList.Add(CreateMovieModel(m));
 
                 });
 
@@ -468,7 +464,7 @@ namespace MinuteApp.ViewModels.Common
         /// </summary>
         private async Task ShowQuestion()
         {
-            showMoreCouter = 0;
+            showMoreCount = 0;
             SelectedRuntime = 0;
             Title = string.Empty;
             QuestionMoviePhotoBlobUrl = string.Empty;
