@@ -53,12 +53,12 @@ namespace MinuteApp.Droid.CustomRenderers
             {
                 // No native control exists yet, so one is built with the same settings; this keeps
                 // Control non-null for the bridge wiring below.
-                var wView = new Android.Webkit.WebView(_context);
-                wView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
-                wView.Settings.JavaScriptEnabled = true;
-                wView.SetWebChromeClient(new WebChromeClient());
-                wView.SetWebViewClient(new JavascriptWebViewClient($"javascript: {JavaScriptFunction}"));
-                SetNativeControl(wView);
+                var nativeWebView = new Android.Webkit.WebView(_context);
+                nativeWebView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
+                nativeWebView.Settings.JavaScriptEnabled = true;
+                nativeWebView.SetWebChromeClient(new WebChromeClient());
+                nativeWebView.SetWebViewClient(new JavascriptWebViewClient($"javascript: {JavaScriptFunction}"));
+                SetNativeControl(nativeWebView);
 
             }
             // The old element's bridge is removed before the new one is added, so the page never
@@ -66,13 +66,11 @@ namespace MinuteApp.Droid.CustomRenderers
             if (e.OldElement != null)
             {
                 Control.RemoveJavascriptInterface("jsBridge");
-                var jSWebView = e.OldElement as JsWebView;
-                jSWebView.Cleanup();
+                (e.OldElement as JsWebView).Cleanup();
             }
             if (e.NewElement != null)
             {
-                var jSWebView = e.NewElement as JsWebView;
-                Control.AddJavascriptInterface(new JSBridge(jSWebView), "jsBridge");
+                Control.AddJavascriptInterface(new JSBridge(e.NewElement as JsWebView), "jsBridge");
             }
         }
     }

@@ -16,7 +16,7 @@ namespace MinuteApp.Views
         {
             InitializeComponent();
             browser.RegisterAction(Callback);
-            eventAggregator.GetEvent<iOSNavigationChanged>().Subscribe(HideNavigation);
+            eventAggregator.GetEvent<iOSNavigationChanged>().Subscribe(ShowNavigationBar);
             if (Device.RuntimePlatform == Device.iOS)
             {
                 NavigationPage.SetHasNavigationBar(this, true);
@@ -60,7 +60,7 @@ namespace MinuteApp.Views
             MessagingCenter.Send(this, "preventLandScape");
         }
 
-        private void HideNavigation()
+        private void ShowNavigationBar()
         {
             NavigationPage.SetHasNavigationBar(this, true);
 
