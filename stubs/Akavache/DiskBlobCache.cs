@@ -75,7 +75,7 @@ namespace Akavache
                     entries = LiveEntries().Values.Where(e => e.TypeName == typeName).ToList();
                 }
 
-                return (IEnumerable<T>)entries.Select(e => JsonConvert.DeserializeObject<T>(e.Value)).ToList();
+                return entries.Select(e => JsonConvert.DeserializeObject<T>(e.Value)).ToList();
             });
         }
 
@@ -85,7 +85,7 @@ namespace Akavache
             {
                 lock (_gate)
                 {
-                    return (IEnumerable<string>)LiveEntries().Keys.ToList();
+                    return LiveEntries().Keys.ToList();
                 }
             });
         }

@@ -397,7 +397,7 @@ namespace AndroidStandIn
 
         private void RenderChildren(Element element, List<Line> lines)
         {
-            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+            foreach (var child in element.LogicalChildren.ToList())
                 Render(child, lines);
         }
 

@@ -24,9 +24,9 @@ namespace MinuteApp.Tests
 
             var titles = new[] { "Festival Picks", "Coffee Break Cinema", "Debut Documentaries", "Late Night" };
             Assert.Equal(titles, lines.Where(l => titles.Contains(l)));
-            var group = Array.IndexOf(lines, "Festival Picks");
-            Assert.Contains("tap: image:", lines[group + 1]);
-            Assert.Equal(Featured, lines[group + 2]);
+            var groupLine = Array.IndexOf(lines, "Festival Picks");
+            Assert.Contains("tap: image:", lines[groupLine + 1]);
+            Assert.Equal(Featured, lines[groupLine + 2]);
             Assert.Single(lines, Featured);
 
             // The third film of a group is always a poster tile, which opens the film's page.

@@ -29,7 +29,7 @@ namespace MinuteApp.Tests
         {
             Run(OpenPaperBoats);
             Run("tap play", TimeUpdate);
-            var error = Console.Error;
+            var stderr = Console.Error;
             var metrics = new StringWriter();
             Console.SetError(metrics);
             try
@@ -38,7 +38,7 @@ namespace MinuteApp.Tests
             }
             finally
             {
-                Console.SetError(error);
+                Console.SetError(stderr);
             }
             Assert.Contains("[analytics] video played movieName=Paper Boats watched=16.67", metrics.ToString());
 
